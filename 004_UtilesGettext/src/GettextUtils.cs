@@ -1,0 +1,9 @@
+namespace Utiles.Gettext
+{
+	/// <summary>
+	/// Holds no members.
+	/// </summary>
+	public class GettextUtils
+	{
+	}
+}

@@ -1,0 +1,10 @@
+namespace Utiles.Gettext
+{
+	/// <summary>
+	/// Holds no members.
+	/// </summary>
+	public class MoTranslationManager
+	{
+
+	}
+}
