@@ -7,6 +7,7 @@ namespace Utiles.Log
 		/// Values 1..4 match MaximumLogLevel and sit below the debug message levels 5..7.
 		/// </summary>
 		FatalError = 1,
+		Critical = FatalError,
 		Error = 2,
 		Warning = 3,
 		Information = 4,

@@ -24,6 +24,14 @@ namespace Utiles.Log
 		/// </summary>
 		Full=0x09,
 		/// <summary>
+		/// Names used by the callers, each equal to the limit it stands for.
+		/// </summary>
+		All=Full,
+		MaximumLevel=Full,
+		Info=Level4EventInformation,
+		Debug=Level6DebugMed,
+		Trace=Level7DebugMax,
+		/// <summary>
 		/// 255 marks "use the manager's DefaultLogLevel" and is not a limit itself.
 		/// </summary>
 		Default = 0xFF,
