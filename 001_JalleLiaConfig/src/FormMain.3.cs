@@ -5,13 +5,10 @@ using System.Drawing;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
-using JalleLiaConfig.Languages;
 using Utiles.JalleLia;
 using Utiles.GUI;
 using Utiles.Hid;
-using Utiles.IO;
 using Utiles.Log;
-using Utiles.SourceGrid.Cells.Editors;
 using SourceGrid;
 using SourceGrid.Cells.Views;
 using Timer = System.Threading.Timer;
@@ -170,26 +167,26 @@ namespace JalleLiaConfig
             // All four limit flags are cleared first, so at most one stays set and leaving every
             // button unchecked means no limit. If several buttons were checked, the order of the
             // tests decides which one wins.
-            _configuracionVisual.Misc1 &= ~(JalleLia.Misc1.DiscretizeLimitedTo8 | JalleLia.Misc1.DiscretizeLimitedTo4);
-            _configuracionVisual.Misc2 &= ~(JalleLia.Misc2.DiscretizeLimitedToHorizontal | JalleLia.Misc2.DiscretizeLimitedToVertical);
+            _configuracionVisual.Misc1 &= ~(JalleLia.Misc1.Discretizar8 | JalleLia.Misc1.Discretizar4);
+            _configuracionVisual.Misc2 &= ~(JalleLia.Misc2.DiscretizeHorizontal | JalleLia.Misc2.DiscretizeVertical);
             if (rbDiscretizeLimitedTo8.Checked)
             {
-                _configuracionVisual.Misc1 |= JalleLia.Misc1.DiscretizeLimitedTo8;
+                _configuracionVisual.Misc1 |= JalleLia.Misc1.Discretizar8;
                 return;
             }
             if (rbDiscretizeLimitedTo4.Checked)
             {
-                _configuracionVisual.Misc1 |= JalleLia.Misc1.DiscretizeLimitedTo4;
+                _configuracionVisual.Misc1 |= JalleLia.Misc1.Discretizar4;
                 return;
             }
             if (rbDiscretizeLimitedToHorizontal.Checked)
             {
-                _configuracionVisual.Misc2 |= JalleLia.Misc2.DiscretizeLimitedToHorizontal;
+                _configuracionVisual.Misc2 |= JalleLia.Misc2.DiscretizeHorizontal;
                 return;
             }
             if (rbDiscretizeLimitedToVertical.Checked)
             {
-                _configuracionVisual.Misc2 |= JalleLia.Misc2.DiscretizeLimitedToVertical;
+                _configuracionVisual.Misc2 |= JalleLia.Misc2.DiscretizeVertical;
                 return;
             }
         }

@@ -115,7 +115,7 @@ namespace JalleLiaConfig {
             {
                 byte actionSwitchesValue;
                 //Parte exterior
-                actionSwitchesValue = (byte)(_configuracionVisual.AccionEntradaAB & 0xF0);
+                actionSwitchesValue = (byte)((byte)_configuracionVisual.AccionEntradaAB & 0xF0);
                 {
                     int i = 0;
                     // When no item matches, SelectedIndex is left unchanged and the combo keeps
@@ -131,7 +131,7 @@ namespace JalleLiaConfig {
                 }
 
                 //Parte interior
-                actionSwitchesValue = (byte)(_configuracionVisual.AccionEntradaAB & 0xF);
+                actionSwitchesValue = (byte)((byte)_configuracionVisual.AccionEntradaAB & 0xF);
                 {
                     int i = 0;
                     foreach (MyKeyValuePair<int> item in cbSwitchB.Items) {
@@ -145,7 +145,7 @@ namespace JalleLiaConfig {
                 }
 
                 //Parte superior
-                actionSwitchesValue = (byte)(_configuracionVisual.AccionEntradaCD & 0xF0);
+                actionSwitchesValue = (byte)((byte)_configuracionVisual.AccionEntradaCD & 0xF0);
                 {
                     int i = 0;
                     foreach (MyKeyValuePair<int> item in cbSwitchC.Items) {
@@ -159,7 +159,7 @@ namespace JalleLiaConfig {
                 }
 
                 //Parte inferior
-                actionSwitchesValue = (byte)(_configuracionVisual.AccionEntradaCD & 0xF);
+                actionSwitchesValue = (byte)((byte)_configuracionVisual.AccionEntradaCD & 0xF);
                 {
                     int i = 0;
                     foreach (MyKeyValuePair<int> item in cbSwitchD.Items) {
@@ -234,31 +234,31 @@ namespace JalleLiaConfig {
             UpdateRotationImage();
             // The checks run in priority order and the first set bit wins. For example, Misc1 with
             // both 0x40 and 0x80 set shows the 8-direction limit.
-            if ((byte)(_configuracionVisual.Misc1 & 0x40) == 0x40) {
+            if ((byte)((byte)_configuracionVisual.Misc1 & 0x40) == 0x40) {
                 rbDiscretizeLimitedTo8.Checked = true;
-            } else if ((byte)(_configuracionVisual.Misc1 & 0x80) == 0x80) {
+            } else if ((byte)((byte)_configuracionVisual.Misc1 & 0x80) == 0x80) {
                 rbDiscretizeLimitedTo4.Checked = true;
-            } else if ((byte)(_configuracionVisual.Misc2 & 0x01) == 0x01) {
+            } else if ((byte)((byte)_configuracionVisual.Misc2 & 0x01) == 0x01) {
                 rbDiscretizeLimitedToHorizontal.Checked = true;
-            } else if ((byte)(_configuracionVisual.Misc2 & 0x02) == 0x02) {
+            } else if ((byte)((byte)_configuracionVisual.Misc2 & 0x02) == 0x02) {
                 rbDiscretizeLimitedToVertical.Checked = true;
             } else {
                 rbDiscretizeNoLimit.Checked = true;
             }
 
-            if ((byte)(_configuracionVisual.Misc1 & 0x01) == 0x01) {
+            if ((byte)((byte)_configuracionVisual.Misc1 & 0x01) == 0x01) {
                 cbAccelerationMode.SelectedIndex = 1;
-            } else if ((byte)(_configuracionVisual.Misc1 & 0x02) == 0x02) {
+            } else if ((byte)((byte)_configuracionVisual.Misc1 & 0x02) == 0x02) {
                 cbAccelerationMode.SelectedIndex = 2;
-            } else if ((byte)(_configuracionVisual.Misc1 & 0x03) == 0x03) {
+            } else if ((byte)((byte)_configuracionVisual.Misc1 & 0x03) == 0x03) {
                 cbAccelerationMode.SelectedIndex = 3;
             } else {
                 cbAccelerationMode.SelectedIndex = 0;
             }
 
-            chValidClickBeep.Checked = ((byte)(_configuracionVisual.Misc1 & 0x08) != 0x00);
-            chDragBeep.Checked = ((byte)(_configuracionVisual.Misc1 & 0x10) != 0x00);
-            chLowBatterySound.Checked = ((byte)(_configuracionVisual.Misc2 & 0x08) != 0x00);
+            chValidClickBeep.Checked = ((byte)((byte)_configuracionVisual.Misc1 & 0x08) != 0x00);
+            chDragBeep.Checked = ((byte)((byte)_configuracionVisual.Misc1 & 0x10) != 0x00);
+            chLowBatterySound.Checked = ((byte)((byte)_configuracionVisual.Misc2 & 0x08) != 0x00);
             // Integer division truncates, e.g. 255 gives 5 and 100 gives 1.
             tbBeepDuration.Value = _configuracionVisual.DuracionBeep / 51;
             // The top 3 bits select the shutdown switch (0–7), and the low 5 bits are the shutdown
@@ -279,7 +279,7 @@ namespace JalleLiaConfig {
             chIdleMinutesToDisableradio.Checked = _configuracionVisual.IdleTimeDisableRadioMinutes > 0;
             UpdateIdleMinutesToDisableRadio();
 
-            chUseBDoubleClickForPattern.Checked = (byte)(_configuracionVisual.Misc2 & 0x04) != 0;
+            chUseBDoubleClickForPattern.Checked = (byte)((byte)_configuracionVisual.Misc2 & 0x04) != 0;
 
             // _ignoreChanges stays raised only while the value is set from code, and the finally
             // always lowers it again.
@@ -549,7 +549,7 @@ namespace JalleLiaConfig {
             lShutdownAcceptTimeMax.Enabled = enabilitado;
         }
 
-        private void UpdateCalibrationStatus(CalibrationStatus updatedCalibrationStatus, bool updatedNeedsMargin, bool updatedNeedsStop) {
+        private void UpdateCalibrationStatus(CalibrationStatus updatedCalibrationStatus, bool updatedNeedsMargin, bool updatedNeedsStop = false) {
             // When nothing has changed, the texts are not reassigned.
             if (_currentCalibrationStatus == updatedCalibrationStatus && _needsMargin == updatedNeedsMargin && _needsStop == updatedNeedsStop) {
                 return;
@@ -596,8 +596,8 @@ namespace JalleLiaConfig {
         }
 
         private void ResetCalibrationStatus() {
-            // Only the Running flag is cleared. Any other TimerState flags are kept.
-            _timerState &= ~TimerState.Running;
+            // Only the Calibration flag is cleared. Any other TimerState flags are kept.
+            _timerState &= ~TimerState.Calibration;
             if (_calibrationAnimationTimer != null) {
                 _calibrationAnimationTimer.Stop();
                 _calibrationAnimationTimer.Dispose();

@@ -5,7 +5,6 @@ using Utiles;
 using Utiles.JalleLia;
 using Nini.Config;
 using Utiles.GUI;
-using Utiles.Services;
 using Utiles.Log;
 using SourceGrid;
 using SourceGrid.Cells.Controllers;
@@ -15,8 +14,6 @@ using SourceGrid.Cells.Views;
 using SourceGrid.Cells.Data;
 using Utiles.SourceGrid;
 using Utiles.Gettext;
-using Utiles.TaskBar;
-using Utiles.Services.eventos;
 
 namespace JalleLiaConfig
 {
@@ -694,14 +691,6 @@ namespace JalleLiaConfig
 			// The cast selects the Equals(object) overload. Apply is enabled only while the visual
 			// settings differ from the saved original.
 			bApply.Enabled = !((object)_configuracionOriginal).Equals(_configuracionVisual);
-		}
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && components != null)
-				components.Dispose();
-			
-			base.Dispose(disposing);
 		}
 	}
 }

@@ -1055,9 +1055,9 @@ namespace JalleLiaConfig {
 				// The same checkbox means different things by bootloader revision. On Rev1 it
 				// overwrites EEPROM; on Rev2 it overwrites flash configuration, and configuration
 				// bits are offered separately. Any other revision throws.
-				if (_jalleLiaSeleccionado.BootloaderVersion==JalleLiaBootloaderVersion.Rev1) {
+				if (_jalleLiaSeleccionado.BootloaderVersion==JalleLiaBootloaderVersion.Version1) {
 					overWriteEeprom=chOverwriteConfiguration.Checked;
-				} else if (_jalleLiaSeleccionado.BootloaderVersion==JalleLiaBootloaderVersion.Rev2) {
+				} else if (_jalleLiaSeleccionado.BootloaderVersion==JalleLiaBootloaderVersion.Version2) {
 					overwriteFlashConfiguration=chOverwriteConfiguration.Checked;
 					overwriteConfigurationBits=chOverwriteConfigurationBits.Checked;
 				} else {
@@ -1124,7 +1124,7 @@ namespace JalleLiaConfig {
 									// The serial number has its own write. It is sent only when
 									// the configuration version supports it and the text actually
 									// changed.
-									if (_configuracionLocalVisual.Version==JalleLia.ConfigurationVersion.SerialNumber) {
+									if (_configuracionLocalVisual.Version==JalleLia.ConfigurationVersion.V4) {
 										//Se ha editado el número de serie
 										if (cambionumeroserie) {
 											_jalleLiaSeleccionado.SaveSerialNumber(_configuracionLocalVisual.SerialNumber);

@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace Utiles.Controles
+{
+	public class TrackBarEx : TrackBar
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace Utiles.GUI
+{
+	public class PanelTabControl : Panel
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace Utiles.GUI
+{
+	public class TabControlEx : TabControl
+	{
+	}
+}

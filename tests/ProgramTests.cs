@@ -1,0 +1,275 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using JalleLiaStandIn;
+using Utiles.GUI;
+using Utiles.JalleLia;
+using Utiles.Log;
+using Xunit;
+
+namespace JalleLiaConfig.Tests
+{
+    /// <summary>
+    /// The program's jobs as Program and FormMain join them, over the stand-in device.
+    /// </summary>
+    public class ProgramTests
+    {
+        private static readonly string SettingsFile = Path.Combine(Program.ConfiguracionJalleLia.DirectorioCompletoConfiguracion, "JalleLiaConfig.ini");
+
+        private static T Get<T>(object o, string name)
+        {
+            for (var t = o.GetType(); ; t = t.BaseType)
+            {
+                var field = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
+                if (field != null)
+                    return (T)field.GetValue(o);
+            }
+        }
+
+        /// <summary>
+        /// Runs test with the update check off (OnShown would call the program's default URL) and
+        /// puts the settings file back afterwards.
+        /// </summary>
+        private static void WithSettings(Action test)
+        {
+            string saved = File.Exists(SettingsFile) ? File.ReadAllText(SettingsFile) : null;
+            var settings = Program.ConfiguracionJalleLia;
+            var data = settings.ActualData;
+            data.CheckForUpdatesIntervalDays = -1;
+            settings.SaveData(data);
+            try
+            {
+                test();
+            }
+            finally
+            {
+                settings.SaveData(data);
+                if (saved == null)
+                    File.Delete(SettingsFile);
+                else
+                    File.WriteAllText(SettingsFile, saved);
+            }
+        }
+
+        private static void Pump(Func<bool> done)
+        {
+            for (var end = DateTime.Now.AddSeconds(90); !done(); Thread.Sleep(10))
+            {
+                Assert.True(DateTime.Now < end, "timed out");
+                Application.DoEvents();
+            }
+        }
+
+        /// <summary>
+        /// Shows FormMain as Program does and waits until it has read the device into its pages.
+        /// </summary>
+        private static FormMain Open(string forceSwitch = null)
+        {
+            if (Program.Log == null)
+            {
+                Program.LogManager = new LogManager();
+                Program.Log = new DefaultLogSource(Program.LogManager, "Tests");
+            }
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            var form = new FormMain();
+            if (forceSwitch != null)
+                typeof(FormMain).GetField(forceSwitch, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, true);
+            form.Show();
+            Pump(() => Get<Button>(form, "bApply").Visible);
+            return form;
+        }
+
+        /// <summary>
+        /// Runs act while a timer answers the dialogs it opens: a file dialog with path, the
+        /// confirmation with Yes, a message box with OK (its text is returned). Wait dialogs close
+        /// themselves.
+        /// </summary>
+        private static List<string> Answering(string path, Action act)
+        {
+            var messages = new List<string>();
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (!f.Modal || f is FormEsperar || f is FormSaving)
+                        continue;
+                    if (f.GetType().Name == "DialogForm")
+                    {
+                        object dialog = Get<object>(f, "owner");
+                        Get<ComboBox>(dialog, "fileNameComboBox").Text = path;
+                        Get<Button>(dialog, "openSaveButton").PerformClick();
+                        continue;
+                    }
+                    if (f.GetType().Name == "MessageBoxForm")
+                        messages.Add(Get<string>(f, "msgbox_text"));
+                    f.DialogResult = f is FormConfirmSettings ? DialogResult.Yes : DialogResult.OK;
+                }
+            };
+            timer.Start();
+            try
+            {
+                act();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+            return messages;
+        }
+
+        [Fact]
+        public void SettingsFileIsSavedAndLoadedAndAMalformedOneKeepsTheDefaults()
+        {
+            WithSettings(() =>
+            {
+                var data = Program.ConfiguracionJalleLia.ActualData;
+                data.RfMaxRetries = 7;
+                Program.ConfiguracionJalleLia.SaveData(data);
+                var loaded = new ConfiguracionJalleLiaConfig();
+                loaded.Load();
+                Assert.Equal(7, loaded.RfMaxRetries);
+                Assert.Equal(-1, loaded.CheckForUpdatesIntervalDays);
+
+                File.WriteAllText(SettingsFile, "[global]\nRfMaxRetries = 7\nStatusIntervalMilliseconds = fast\n");
+                loaded = new ConfiguracionJalleLiaConfig();
+                loaded.Load();
+                Assert.Equal(3, loaded.RfMaxRetries);
+            });
+        }
+
+        [Fact]
+        public void ReadsTheDeviceIntoItsPages()
+        {
+            WithSettings(() =>
+            {
+                StandInDeviceList.Install(StandInKind.Wired);
+                using (var form = Open())
+                {
+                    Assert.Equal(new[] { "Motion", "Click", "AutoClick", "Limit", "Sounds", "Shutdown", "Calibration" },
+                        Get<TabControl>(form, "tabJalleLia").TabPages.Cast<TabPage>().Select(p => p.Text));
+                    Assert.Equal(128, Get<TrackBar>(form, "tbPointerSpeed").Value);
+                    Assert.Equal("Right click", Get<ComboBox>(form, "cbSwitchB").Text);
+                }
+            });
+        }
+
+        [Fact]
+        public void AppliedPageIsReadBackFromTheDevice()
+        {
+            WithSettings(() =>
+            {
+                var unit = StandInDeviceList.Install(StandInKind.Wired)[0];
+                using (var form = Open())
+                {
+                    Get<TrackBar>(form, "tbPointerSpeed").Value = 200;
+                    var apply = Get<Button>(form, "bApply");
+                    Answering(null, apply.PerformClick);
+                    Assert.Equal(200, Get<JalleLia>(form, "_jalleLiaSeleccionado").LeerConfiguracion().PointerSpeed);
+                    Assert.Equal(200, unit.Flash[33]);
+                    Assert.False(apply.Enabled);
+                }
+            });
+        }
+
+        [Fact]
+        public void ConfigurationFileIsSavedAndLoadedAndAnotherModelRefused()
+        {
+            WithSettings(() =>
+            {
+                StandInDeviceList.Install(StandInKind.Wired);
+                string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".bjoyconfig");
+                using (var form = Open())
+                {
+                    var speed = Get<TrackBar>(form, "tbPointerSpeed");
+                    var visual = Get<JalleLia.Configuracion>(form, "_configuracionVisual");
+                    Answering(path, Get<ToolStripMenuItem>(form, "miMainFileSaveSettings").PerformClick);
+                    speed.Value = 10;
+                    var load = Get<ToolStripMenuItem>(form, "miMainFileLoadSettings");
+                    Answering(path, load.PerformClick);
+                    Assert.Equal(128, speed.Value);
+
+                    var other = visual.GetCopy();
+                    other.DatosUsuario1 = 5;
+                    other.PointerSpeed = 50;
+                    using (var writer = new StreamWriter(path))
+                        JalleLiaConfigurationFile.Save(writer, other, false, false);
+                    Assert.Equal(new[] { "This configuration file does not match this JalleLia model" }, Answering(path, load.PerformClick));
+                    Assert.Equal(128, visual.PointerSpeed);
+                }
+                File.Delete(path);
+            });
+        }
+
+        [Fact]
+        public void CalibrationWizardCompletes()
+        {
+            WithSettings(() =>
+            {
+                var unit = StandInDeviceList.Install(StandInKind.Wired)[0];
+                var flash = unit.Flash;
+                using (var form = Open())
+                {
+                    Get<TabControl>(form, "tabJalleLia").SelectedTab = Get<TabPage>(form, "tabpCalibration");
+                    Answering(null, () =>
+                    {
+                        Get<Button>(form, "bStartCalibration").PerformClick();
+                        Pump(() => unit.Flash != flash);
+                    });
+                    var original = Get<JalleLia.Configuracion>(form, "_configuracionOriginal");
+                    Assert.NotEqual(450, original.TablaAnalogicaX[3, 0]);
+                    Assert.Equal(original, Get<JalleLia>(form, "_jalleLiaSeleccionado").LeerConfiguracion());
+                }
+            });
+        }
+
+        [Fact]
+        public void ManualCalibrationGridEditReachesTheConfiguration()
+        {
+            WithSettings(() =>
+            {
+                StandInDeviceList.Install(StandInKind.Wired);
+                using (var form = Open("_forceShowManualCalibration"))
+                {
+                    var grid = Get<SourceGrid.Grid>(form, "gValoresTabla");
+                    Assert.Equal(450, grid[4, 0].Value);
+                    grid[2, 3].Value = 3;
+                    Assert.Equal(3, Get<JalleLia.Configuracion>(form, "_configuracionVisual").TablaAnalogicaY[1, 1]);
+                    Assert.True(Get<Button>(form, "bApply").Enabled);
+                }
+            });
+        }
+
+        [Fact]
+        public void FirmwareIsLoadedAndProgrammed()
+        {
+            WithSettings(() =>
+            {
+                var unit = StandInDeviceList.Install(StandInKind.Wired)[0];
+                unit.Bootloader = true;
+                var record = new List<byte> { 25, 0x14, 0x1C, 0 };
+                record.AddRange(Encoding.ASCII.GetBytes("9.9\tJan 01 2020\t00:00:00\0"));
+                record.Add((byte)-record.Sum(b => b));
+                string path = Path.GetTempFileName();
+                File.WriteAllLines(path, new[] { ":" + BitConverter.ToString(record.ToArray()).Replace("-", ""), ":00000001FF" });
+                using (var form = Open())
+                {
+                    var messages = Answering(path, () =>
+                    {
+                        Get<Button>(form, "bLoadFirmware").PerformClick();
+                        Assert.StartsWith("9.9 (2020-01-01", Get<Label>(form, "lNewFirmwareVersionValue").Text);
+                        Get<Button>(form, "bProgramFirmware").PerformClick();
+                    });
+                    Assert.Equal(new[] { "Device updated successfully" }, messages);
+                    Assert.Equal("9.9", Encoding.ASCII.GetString(unit.Memory, 0x141C, 3));
+                }
+                File.Delete(path);
+            });
+        }
+    }
+}

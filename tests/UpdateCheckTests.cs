@@ -1,0 +1,114 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Utiles.Log;
+using Xunit;
+
+namespace JalleLiaConfig.Tests
+{
+    public class UpdateCheckTests
+    {
+        /// <summary>
+        /// Starts stubs/UpdateServer holding serverVersion on a free loopback port and points
+        /// CheckForUpdatesUrl at path on it while action runs.
+        /// </summary>
+        static void WithServer(string serverVersion, string path, Action<string> action)
+        {
+            var freePort = new TcpListener(IPAddress.Loopback, 0);
+            freePort.Start();
+            int port = ((IPEndPoint)freePort.LocalEndpoint).Port;
+            freePort.Stop();
+            string baseUrl = "http://127.0.0.1:" + port + "/";
+            var server = Process.Start(new ProcessStartInfo("mono", "UpdateServer.exe " + port + " " + serverVersion)
+                { WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory, UseShellExecute = false, RedirectStandardOutput = true });
+            server.StandardOutput.ReadLine();
+            var settings = Program.ConfiguracionJalleLia;
+            var saved = settings.ActualData;
+            var data = saved;
+            data.CheckForUpdatesUrl = baseUrl + path;
+            settings.SaveData(data);
+            if (Program.Log == null)
+                Program.Log = new DefaultLogSource(new LogManager(), "Tests");
+            try
+            {
+                action(baseUrl);
+            }
+            finally
+            {
+                settings.SaveData(saved);
+                server.Kill();
+            }
+        }
+
+        static object Call(FormMain form, string method, params object[] args)
+        {
+            return typeof(FormMain).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+        }
+
+        static object Field(object o, string name)
+        {
+            return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        [Theory]
+        [InlineData("999.0", "version.php", true, false)]
+        [InlineData("0.1", "version.php", false, false)]
+        [InlineData("999.0", "missing.php", false, true)]
+        public void CheckForUpdatesInternalReadsTheServerAnswer(string serverVersion, string path, bool found, bool error)
+        {
+            WithServer(serverVersion, path, baseUrl =>
+            {
+                using (var form = new FormMain())
+                {
+                    // Off the UI thread, as the manual check runs it in FormEsperar's worker (on Mono the
+                    // UI thread's own check only ends with the 100 s request timeout).
+                    object result = null;
+                    var thread = new Thread(() => result = Call(form, "CheckForUpdatesInternal"));
+                    thread.Start();
+                    thread.Join();
+                    Assert.Equal(found, Field(result, "FoundUpdate"));
+                    Assert.Equal(error, Field(result, "Error") is WebException);
+                    Assert.Equal(found ? "999.0" : null, Field(result, "VersionNumber"));
+                    Assert.Equal(found ? baseUrl + "setup.exe" : null, Field(result, "DownloadLink"));
+                }
+            });
+        }
+
+        [Fact]
+        public void DownloadedInstallerIsSavedAndStarted()
+        {
+            string marker = Path.Combine(Path.GetTempPath(), "StandInInstaller.ran");
+            File.Delete(marker);
+            WithServer("999.0", "version.php", baseUrl =>
+            {
+                // FormMain is made here so that WinForms starts on the test thread. The download runs
+                // on its own thread under Application.Run, as in the program, so the Application.Exit()
+                // that follows the start ends only that loop.
+                using (var form = new FormMain())
+                {
+                    var thread = new Thread(() =>
+                    {
+                        using (var main = new Form())
+                        {
+                            main.Shown += delegate { Call(form, "DownloadUpdatedInstallerAndRun", baseUrl + "setup.exe"); };
+                            Application.Run(main);
+                        }
+                    });
+                    thread.IsBackground = true;
+                    thread.SetApartmentState(ApartmentState.STA);
+                    thread.Start();
+                    Assert.True(thread.Join(20000));
+                }
+            });
+            Assert.Equal(File.ReadAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "StandInInstaller.exe")), File.ReadAllBytes(Path.Combine(Path.GetTempPath(), "setup.exe")));
+            for (int i = 0; i < 100 && !File.Exists(marker); i++)
+                Thread.Sleep(100);
+            Assert.True(File.Exists(marker));
+        }
+    }
+}
