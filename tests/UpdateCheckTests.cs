@@ -65,12 +65,10 @@ namespace JalleLiaConfig.Tests
             {
                 using (var form = new FormMain())
                 {
-                    // Off the UI thread, as the manual check runs it in FormEsperar's worker (on Mono the
-                    // UI thread's own check only ends with the 100 s request timeout).
-                    object result = null;
-                    var thread = new Thread(() => result = Call(form, "CheckForUpdatesInternal"));
-                    thread.Start();
-                    thread.Join();
+                    // On the UI thread, as the automatic check at start-up runs it.
+                    var watch = Stopwatch.StartNew();
+                    object result = Call(form, "CheckForUpdatesInternal");
+                    Assert.True(watch.Elapsed.TotalSeconds < 20);
                     Assert.Equal(found, Field(result, "FoundUpdate"));
                     Assert.Equal(error, Field(result, "Error") is WebException);
                     Assert.Equal(found ? "999.0" : null, Field(result, "VersionNumber"));

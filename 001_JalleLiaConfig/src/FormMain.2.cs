@@ -301,7 +301,12 @@ namespace JalleLiaConfig
 			webRequest.Proxy = null;
 			webRequest.ServicePoint.Expect100Continue = false;
 			CheckForUpdatesResult result = new CheckForUpdatesResult(webRequest);
+			// The automatic check runs on the UI thread, which waits below: the request must not post
+			// its completion to that thread's context (Mono does so), or both wait until the timeout.
+			SynchronizationContext uiContext = SynchronizationContext.Current;
+			SynchronizationContext.SetSynchronizationContext(null);
 			webRequest.BeginGetResponse(CheckForUpdatesGetResponse, result);
+			SynchronizationContext.SetSynchronizationContext(uiContext);
 			System.Threading.WaitHandle.WaitAny(new System.Threading.WaitHandle[] { result.ResultWaitHandle });
 
 			return result;
