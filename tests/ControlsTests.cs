@@ -60,6 +60,26 @@ namespace JalleLiaConfig.Tests
         }
 
         [Fact]
+        public void TabControlExLosesThePageHoldingTheFocus()
+        {
+            // As when the device goes away while a control on its page has the focus.
+            var tabs = new TabControlEx();
+            var page = new TabPage("Initialize");
+            var button = new Button();
+            page.Controls.Add(button);
+            tabs.TabPages.Add(page);
+            using (var form = new Form())
+            {
+                form.Controls.Add(tabs);
+                form.Show();
+                button.Focus();
+                tabs.TabPages.Clear();
+                Assert.Equal(-1, tabs.SelectedIndex);
+                tabs.Refresh();
+            }
+        }
+
+        [Fact]
         public void CheckGroupBoxEnablesItsChildrenOnlyWhileChecked()
         {
             var group = new CheckGroupBox();
