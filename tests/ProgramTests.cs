@@ -183,7 +183,7 @@ namespace JalleLiaConfig.Tests
             WithSettings(() =>
             {
                 StandInDeviceList.Install(StandInKind.Wired);
-                string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".bjoyconfig");
+                string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
                 using (var form = Open())
                 {
                     var speed = Get<TrackBar>(form, "tbPointerSpeed");
