@@ -35,7 +35,7 @@ namespace JalleLiaConfig.Tests
         /// Runs test with the update check off (OnShown would call the program's default URL) and
         /// puts the settings file back afterwards.
         /// </summary>
-        private static void WithSettings(Action test)
+        internal static void WithSettings(Action test)
         {
             string saved = File.Exists(SettingsFile) ? File.ReadAllText(SettingsFile) : null;
             var settings = Program.ConfiguracionJalleLia;

@@ -15,7 +15,7 @@ namespace JalleLiaConfig.Tests
     {
         /// <summary>
         /// Starts stubs/UpdateServer holding serverVersion on a free loopback port and points
-        /// CheckForUpdatesUrl at path on it while action runs.
+        /// CheckForUpdatesUrl at path on it while action runs; the settings file is put back afterwards.
         /// </summary>
         static void WithServer(string serverVersion, string path, Action<string> action)
         {
@@ -27,20 +27,20 @@ namespace JalleLiaConfig.Tests
             var server = Process.Start(new ProcessStartInfo("mono", "UpdateServer.exe " + port + " " + serverVersion)
                 { WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory, UseShellExecute = false, RedirectStandardOutput = true });
             server.StandardOutput.ReadLine();
-            var settings = Program.ConfiguracionJalleLia;
-            var saved = settings.ActualData;
-            var data = saved;
-            data.CheckForUpdatesUrl = baseUrl + path;
-            settings.SaveData(data);
             if (Program.Log == null)
                 Program.Log = new DefaultLogSource(new LogManager(), "Tests");
             try
             {
-                action(baseUrl);
+                ProgramTests.WithSettings(() =>
+                {
+                    var data = Program.ConfiguracionJalleLia.ActualData;
+                    data.CheckForUpdatesUrl = baseUrl + path;
+                    Program.ConfiguracionJalleLia.SaveData(data);
+                    action(baseUrl);
+                });
             }
             finally
             {
-                settings.SaveData(saved);
                 server.Kill();
             }
         }
