@@ -160,6 +160,17 @@ namespace JalleLiaConfig.Tests
         }
 
         [Fact]
+        public void AccelerationModeIsShownByItsName()
+        {
+            WithSettings(() =>
+            {
+                StandInDeviceList.Install(StandInKind.Wired)[0].Image[35] |= 0x03;
+                using (var form = Open())
+                    Assert.Equal("Slow linear", Get<ComboBox>(form, "cbAccelerationMode").Text);
+            });
+        }
+
+        [Fact]
         public void AppliedPageIsReadBackFromTheDevice()
         {
             WithSettings(() =>

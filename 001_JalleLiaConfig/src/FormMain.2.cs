@@ -105,9 +105,9 @@ namespace JalleLiaConfig
 
 			tabpAcceleration.Text = TranslationManager.T("Acceleration");
 			AddToComboBox(cbAccelerationMode, new MyKeyValuePair<int>(TranslationManager.T("Disabled"), 0), 0);
-			AddToComboBox(cbAccelerationMode, new MyKeyValuePair<int>(TranslationManager.T("Slow linear"), 3), 3);
 			AddToComboBox(cbAccelerationMode, new MyKeyValuePair<int>(TranslationManager.T("Fast linear"), 1), 1);
 			AddToComboBox(cbAccelerationMode, new MyKeyValuePair<int>(TranslationManager.T("Exponential"), 2), 2);
+			AddToComboBox(cbAccelerationMode, new MyKeyValuePair<int>(TranslationManager.T("Slow linear"), 3), 3);
 
 
 			lConnectCompatibleEmulator.Text = TranslationManager.T("Please connect any compatible mouse emulator");

@@ -246,12 +246,12 @@ namespace JalleLiaConfig {
                 rbDiscretizeNoLimit.Checked = true;
             }
 
-            if ((byte)((byte)_configuracionVisual.Misc1 & 0x01) == 0x01) {
+            if ((byte)((byte)_configuracionVisual.Misc1 & 0x03) == 0x03) {
+                cbAccelerationMode.SelectedIndex = 3;
+            } else if ((byte)((byte)_configuracionVisual.Misc1 & 0x01) == 0x01) {
                 cbAccelerationMode.SelectedIndex = 1;
             } else if ((byte)((byte)_configuracionVisual.Misc1 & 0x02) == 0x02) {
                 cbAccelerationMode.SelectedIndex = 2;
-            } else if ((byte)((byte)_configuracionVisual.Misc1 & 0x03) == 0x03) {
-                cbAccelerationMode.SelectedIndex = 3;
             } else {
                 cbAccelerationMode.SelectedIndex = 0;
             }
