@@ -171,6 +171,22 @@ namespace JalleLiaConfig.Tests
         }
 
         [Fact]
+        public void InitializeTabWritesTheSerialNumberOfAV4Device()
+        {
+            WithSettings(() =>
+            {
+                var unit = StandInDeviceList.Install(StandInKind.V4)[0];
+                string serial = unit.SerialNumber;
+                using (var form = Open("_forceInitMode"))
+                {
+                    Get<TextBox>(form, "tNewJalleLiaSerialString2").Text = "XY";
+                    Answering(null, Get<Button>(form, "bApply").PerformClick);
+                    Assert.Equal("JXY" + serial.Substring(3), unit.SerialNumber);
+                }
+            });
+        }
+
+        [Fact]
         public void AppliedPageIsReadBackFromTheDevice()
         {
             WithSettings(() =>

@@ -215,10 +215,10 @@ namespace JalleLiaConfig
             }
             // The serial is built as: chosen prefix + typed part + fixed label + a 6-digit
             // zero-padded number + '-' + a suffix. For example, 42 becomes "000042".
-            _configuracionVisual.SerialNumber = dudNewJalleLiaSerialString1.SelectedItem + parteAlfanumerica + lNewJalleLiaSerialString3.Text + ((int)udNewJalleLiaSerialString4.Value).ToString("D6") + '-' + udNewJalleLiaSerialString5.Value;
+            _configuracionLocalVisual.SerialNumber = dudNewJalleLiaSerialString1.SelectedItem + parteAlfanumerica + lNewJalleLiaSerialString3.Text + ((int)udNewJalleLiaSerialString4.Value).ToString("D6") + '-' + udNewJalleLiaSerialString5.Value;
             // Apply is enabled only when the serial differs by ordinal comparison, so a change in
             // case alone still counts.
-            bApply.Enabled = !string.Equals(_configuracionOriginal.SerialNumber, _configuracionVisual.SerialNumber, StringComparison.Ordinal);
+            bApply.Enabled = !string.Equals(_configuracionLocalOriginal.SerialNumber, _configuracionLocalVisual.SerialNumber, StringComparison.Ordinal);
         }
 
         protected override void WndProc(ref Message m)
@@ -402,7 +402,7 @@ namespace JalleLiaConfig
                         if (jallelia.VersionFirmware.Version.Major < 5)
                         {
                             _configuracionOriginal = _configuracionLocalOriginal = jallelia.LeerConfiguracion();
-                            _configuracionVisual = _configuracionOriginal.GetCopy();
+                            _configuracionVisual = _configuracionLocalVisual = _configuracionOriginal.GetCopy();
                         }
                         else if (jallelia.IsRfReceiver)
                         {

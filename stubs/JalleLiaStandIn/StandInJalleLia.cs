@@ -20,7 +20,6 @@ namespace JalleLiaStandIn
 		private static int _lastNumber;
 
 		public readonly StandInKind Kind;
-		public readonly string SerialNumber;
 		public readonly StandInJalleLia Remote;
 		public readonly byte[] Memory = new byte[0x8000];
 		// Runtime configuration: X, Y, Z maxima then minima, big-endian (rest window 504-520).
@@ -41,11 +40,11 @@ namespace JalleLiaStandIn
 		{
 			Kind = kind;
 			List = list;
-			SerialNumber = new[] { "JWD", "RCV", "JRT", "JV4" }[(int)kind] + "AAAA" + Interlocked.Increment(ref _lastNumber).ToString("D6") + (kind == StandInKind.V4 ? "-4" : "-5");
+			string serialNumber = new[] { "JWD", "RCV", "JRT", "JV4" }[(int)kind] + "AAAA" + Interlocked.Increment(ref _lastNumber).ToString("D6") + (kind == StandInKind.V4 ? "-4" : "-5");
 			// Serial, settings 32-45 (speed, beep, actions A-D, accept time, beep length, model 4),
 			// a calibration table that is not flat, and the low-battery sound in Misc2.
 			Image = new byte[128];
-			Encoding.Unicode.GetBytes(SerialNumber, 0, 15, Image, 2);
+			Encoding.Unicode.GetBytes(serialNumber, 0, 15, Image, 2);
 			new byte[] { 0, 128, 0, 0x08, 0x12, 0x34, 10, 0, 0, 0, 0, 51, 4 }.CopyTo(Image, 32);
 			int[] thresholds = { 100, 200, 300, 450, 574, 700, 820, 920 };
 			for (int i = 0; i < 8; i++)
@@ -67,6 +66,12 @@ namespace JalleLiaStandIn
 				NormalDevice = new StandInHidDevice(this, false);
 				BootloaderDevice = new StandInHidDevice(this, true);
 			}
+		}
+
+		/// <summary>The USB serial number: the one stored in bytes 2-31 of the flash copy.</summary>
+		public string SerialNumber
+		{
+			get { return Encoding.Unicode.GetString(Flash, 2, 30); }
 		}
 
 		internal int PayloadLength
@@ -110,6 +115,13 @@ namespace JalleLiaStandIn
 					TableReport(code, p, true);
 					if (code == 10 && p[6] == 1)
 						Flash = (byte[])Image.Clone();
+					break;
+				case 0x20:
+					// V4 serial-number chunk: three UTF-16 characters for byte offset p[6].
+					Array.Copy(p, 0, Image, 2 + p[6], 6);
+					break;
+				case 0x21:
+					Array.Copy(Image, 2, Flash, 2, 30);
 					break;
 				case 0x22: case 0x23:
 					Reset(code == 0x23);
