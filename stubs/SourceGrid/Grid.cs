@@ -185,6 +185,12 @@ namespace SourceGrid
                 BeginEdit(null);
         }
 
+        // Typed characters are the grid's own, not the form's mnemonics.
+        protected override bool IsInputChar(char charCode)
+        {
+            return !char.IsControl(charCode) || base.IsInputChar(charCode);
+        }
+
         protected override void OnKeyPress(KeyPressEventArgs e)
         {
             base.OnKeyPress(e);
