@@ -62,16 +62,19 @@ namespace JalleLiaConfig.Tests
         [Fact]
         public void TabControlExLosesThePageHoldingTheFocus()
         {
-            // As when the device goes away while a control on its page has the focus.
+            // As when the device goes away, or another is selected, while a control on a later
+            // page has the focus.
             var tabs = new TabControlEx();
-            var page = new TabPage("Initialize");
+            var page = new TabPage("Calibration");
             var button = new Button();
             page.Controls.Add(button);
+            tabs.TabPages.Add(new TabPage("Motion"));
             tabs.TabPages.Add(page);
             using (var form = new Form())
             {
                 form.Controls.Add(tabs);
                 form.Show();
+                tabs.SelectedTab = page;
                 button.Focus();
                 tabs.TabPages.Clear();
                 Assert.Equal(-1, tabs.SelectedIndex);

@@ -7,6 +7,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using JalleLiaStandIn;
+using Utiles.Controles;
 using Utiles.GUI;
 using Utiles.JalleLia;
 using Utiles.Log;
@@ -86,10 +87,10 @@ namespace JalleLiaConfig.Tests
 
         /// <summary>
         /// Runs act while a timer answers the dialogs it opens: a file dialog with path, the
-        /// confirmation with Yes, a message box with OK (its text is returned). Wait dialogs close
-        /// themselves.
+        /// confirmation with confirm, a message box with OK (its text is returned). Wait dialogs
+        /// close themselves.
         /// </summary>
-        private static List<string> Answering(string path, Action act)
+        private static List<string> Answering(string path, Action act, DialogResult confirm = DialogResult.Yes)
         {
             var messages = new List<string>();
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
@@ -108,7 +109,7 @@ namespace JalleLiaConfig.Tests
                     }
                     if (f.GetType().Name == "MessageBoxForm")
                         messages.Add(Get<string>(f, "msgbox_text"));
-                    f.DialogResult = f is FormConfirmSettings ? DialogResult.Yes : DialogResult.OK;
+                    f.DialogResult = f is FormConfirmSettings ? confirm : DialogResult.OK;
                 }
             };
             timer.Start();
@@ -148,13 +149,44 @@ namespace JalleLiaConfig.Tests
         {
             WithSettings(() =>
             {
-                StandInDeviceList.Install(StandInKind.Wired);
+                var unit = StandInDeviceList.Install(StandInKind.Wired)[0];
+                unit.Image[118] = 40;
+                unit.Image[119] = 25;
                 using (var form = Open())
                 {
                     Assert.Equal(new[] { "Motion", "Click", "AutoClick", "Limit", "Sounds", "Shutdown", "Calibration" },
                         Get<TabControl>(form, "tabJalleLia").TabPages.Cast<TabPage>().Select(p => p.Text));
                     Assert.Equal(128, Get<TrackBar>(form, "tbPointerSpeed").Value);
                     Assert.Equal("Right click", Get<ComboBox>(form, "cbSwitchB").Text);
+                    Assert.True(Get<CheckGroupBox>(form, "gbDirectionControlsLatch").Checked);
+                    Assert.Equal(40, Get<TrackBar>(form, "tbMovementInputLatchTime").Value);
+                    Assert.True(Get<CheckGroupBox>(form, "gbFilterRepeatClick").Checked);
+                    Assert.Equal(25, Get<TrackBar>(form, "tbAntiRepeatClickTime").Value);
+                    Assert.False(Get<Button>(form, "bApply").Enabled);
+                }
+            });
+        }
+
+        [Fact]
+        public void ReadsAReceiverThroughItsTransmitter()
+        {
+            WithSettings(() =>
+            {
+                var transmitter = StandInDeviceList.Install(StandInKind.Receiver)[0].Remote;
+                transmitter.Image[33] = 90;
+                transmitter.Image[120] = 10;
+                using (var form = Open())
+                {
+                    Assert.Equal(90, Get<TrackBar>(form, "tbPointerSpeed").Value);
+                    Assert.Equal(10, Get<NumericUpDown>(form, "udIdleTimeDisableRadio").Value);
+                    Assert.True(Get<CheckBox>(form, "chIdleMinutesToDisableradio").Checked);
+                    Assert.False(Get<Button>(form, "bApply").Enabled);
+                    var connection = Get<TextBox>(form, "tTransmitterConnectionStatus");
+                    Pump(() => connection.Text != "");
+                    Assert.Equal("Wireless", connection.Text);
+                    Assert.Equal("Connected", Get<TextBox>(form, "tReceiverConnectionStatus").Text);
+                    Assert.Equal("11", Get<TextBox>(form, "tReceiverChannel").Text);
+                    Assert.Equal("85% (Discharging)", Get<Label>(form, "lBatteryPercent").Text);
                 }
             });
         }
@@ -187,6 +219,23 @@ namespace JalleLiaConfig.Tests
         }
 
         [Fact]
+        public void InitializeTabAppliesANewModelToAReceiver()
+        {
+            WithSettings(() =>
+            {
+                var unit = StandInDeviceList.Install(StandInKind.Receiver)[0];
+                using (var form = Open("_forceInitMode"))
+                {
+                    var apply = Get<Button>(form, "bApply");
+                    Get<NumericUpDown>(form, "udJalleLiaModel").Value = 5;
+                    Assert.True(apply.Enabled);
+                    Answering(null, apply.PerformClick);
+                    Assert.Equal(5, unit.Flash[44]);
+                }
+            });
+        }
+
+        [Fact]
         public void AppliedPageIsReadBackFromTheDevice()
         {
             WithSettings(() =>
@@ -200,6 +249,21 @@ namespace JalleLiaConfig.Tests
                     Assert.Equal(200, Get<JalleLia>(form, "_jalleLiaSeleccionado").LeerConfiguracion().PointerSpeed);
                     Assert.Equal(200, unit.Flash[33]);
                     Assert.False(apply.Enabled);
+                }
+            });
+        }
+
+        [Fact]
+        public void AppliedTablesOfAV4DeviceAreReadBack()
+        {
+            WithSettings(() =>
+            {
+                StandInDeviceList.Install(StandInKind.V4);
+                using (var form = Open())
+                {
+                    Get<TrackBar>(form, "tbDeadZoneWidth").Value = 20;
+                    Answering(null, Get<Button>(form, "bApply").PerformClick);
+                    Assert.Equal(Get<JalleLia.Configuracion>(form, "_configuracionOriginal"), Get<JalleLia>(form, "_jalleLiaSeleccionado").LeerConfiguracion());
                 }
             });
         }
@@ -251,6 +315,29 @@ namespace JalleLiaConfig.Tests
                     var original = Get<JalleLia.Configuracion>(form, "_configuracionOriginal");
                     Assert.NotEqual(450, original.TablaAnalogicaX[3, 0]);
                     Assert.Equal(original, Get<JalleLia>(form, "_jalleLiaSeleccionado").LeerConfiguracion());
+                }
+            });
+        }
+
+        [Fact]
+        public void CalibrationAnsweredNoOnAReceiverPutsBackTheAppliedSettings()
+        {
+            WithSettings(() =>
+            {
+                var transmitter = StandInDeviceList.Install(StandInKind.Receiver)[0].Remote;
+                using (var form = Open())
+                {
+                    Get<TrackBar>(form, "tbDeadZoneWidth").Value = 20;
+                    Answering(null, Get<Button>(form, "bApply").PerformClick);
+                    byte[] applied = transmitter.Image;
+                    Get<TabControl>(form, "tabJalleLia").SelectedTab = Get<TabPage>(form, "tabpCalibration");
+                    Answering(null, () =>
+                    {
+                        Get<Button>(form, "bStartCalibration").PerformClick();
+                        Pump(() => Get<Label>(form, "lCalibrationText").Text == "Calibration complete");
+                    }, DialogResult.No);
+                    Assert.NotSame(applied, transmitter.Image);
+                    Assert.Equal(applied, transmitter.Image);
                 }
             });
         }

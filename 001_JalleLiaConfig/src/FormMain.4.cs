@@ -182,6 +182,21 @@ namespace JalleLiaConfig {
                 }
             }
             gbClickControlsLatch.Checked = _configuracionVisual.TiempoEnclavamiento > 0;
+            // The direction latch and the anti-repeat time are shown the same way.
+            if (_configuracionVisual.MovementInputLatchTime > 0) {
+                try {
+                    tbMovementInputLatchTime.Value = _configuracionVisual.MovementInputLatchTime;
+                } catch {
+                }
+            }
+            gbDirectionControlsLatch.Checked = _configuracionVisual.MovementInputLatchTime > 0;
+            if (_configuracionVisual.AntiRepeatClickTime > 0) {
+                try {
+                    tbAntiRepeatClickTime.Value = _configuracionVisual.AntiRepeatClickTime;
+                } catch {
+                }
+            }
+            gbFilterRepeatClick.Checked = _configuracionVisual.AntiRepeatClickTime > 0;
             // The checkboxes are rewritten only when they do not already encode the device value.
             // Several combinations can give the same byte, and this keeps the user's chosen
             // combination.
@@ -269,14 +284,16 @@ namespace JalleLiaConfig {
             tbShutdownTime.Value = (_configuracionVisual.DatosUsuario2 & 0x1F);
 
             // As with the latch time, zero leaves the last value in the control and only clears
-            // the checkbox.
-            if (_configuracionVisual.IdleTimeDisableRadioMinutes > 0) {
+            // the checkbox. The minutes are read first: while the checkbox still shows the
+            // previous device, setting the value would store 0 through its handler.
+            byte idleMinutes = _configuracionVisual.IdleTimeDisableRadioMinutes;
+            if (idleMinutes > 0) {
                 try {
-                    udIdleTimeDisableRadio.Value = _configuracionVisual.IdleTimeDisableRadioMinutes;
+                    udIdleTimeDisableRadio.Value = idleMinutes;
                 } catch {
                 }
             }
-            chIdleMinutesToDisableradio.Checked = _configuracionVisual.IdleTimeDisableRadioMinutes > 0;
+            chIdleMinutesToDisableradio.Checked = idleMinutes > 0;
             UpdateIdleMinutesToDisableRadio();
 
             chUseBDoubleClickForPattern.Checked = (byte)((byte)_configuracionVisual.Misc2 & 0x04) != 0;

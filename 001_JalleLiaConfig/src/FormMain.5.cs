@@ -376,8 +376,6 @@ namespace JalleLiaConfig
 					
 					if(HasChanged)
 					{
-						lCalibrationText.Text = TranslationManager.T("Calibration complete");
-						
 						try
 						{
 							// The Calibration flag is cleared before any device writes or dialogs.
@@ -386,6 +384,8 @@ namespace JalleLiaConfig
 							_timerState &= ~TimerState.Calibration;
 							
 							ResetCalibrationStatus();
+							
+							lCalibrationText.Text = TranslationManager.T("Calibration complete");
 							
 							CalcularTabla(_valorReposoX, _valorReposoY, _valorReposoZ, EjeIzquierdaDerecha, valorDerecha, valorIzquierda, 
 							              EjeArribaAbajo, valorAbajo, valorArriba, _configuracionVisual.TantoPorCienZonaMuerta,
@@ -466,16 +466,15 @@ namespace JalleLiaConfig
 							else
 							{
 								// On any answer other than Yes, the original tables, configuration
-								// and runtime configuration are written back. An RF device gets
-								// its remote original, while a wired device gets the local
-								// original.
+								// and runtime configuration are written back, the original that
+								// Apply keeps up to date for both an RF and a wired device.
 								Program.Log.WriteTextLine(MessageLogLevel.DEBUG, "Undo coniguration changes");
 								
 								if(_jalleLiaSeleccionado.VersionFirmware.Version.Major < 5)
 									_jalleLiaSeleccionado.GuardarTabla(_configuracionOriginal.TablaAnalogicaX, _configuracionOriginal.TablaAnalogicaY, false);
 								
 								if(_jalleLiaSeleccionado.IsRfReceiver)
-									_jalleLiaSeleccionado.SaveRemoteConfiguration(_configuracionRemotaOriginal, false, Program.ConfiguracionJalleLia.RfMaxSaveConfigurationRetries);
+									_jalleLiaSeleccionado.SaveRemoteConfiguration(_configuracionOriginal, false, Program.ConfiguracionJalleLia.RfMaxSaveConfigurationRetries);
 								else
 									_jalleLiaSeleccionado.SaveConfiguration(_configuracionOriginal, false);
 								
@@ -689,8 +688,10 @@ namespace JalleLiaConfig
 				return;
 			
 			// The cast selects the Equals(object) overload. Apply is enabled only while the visual
-			// settings differ from the saved original.
-			bApply.Enabled = !((object)_configuracionOriginal).Equals(_configuracionVisual);
+			// settings differ from the saved original; on a receiver whose pages show the remote
+			// settings, the local ones of the Initialize tab count too.
+			bApply.Enabled = !((object)_configuracionOriginal).Equals(_configuracionVisual)
+				|| (_configuracionRemotaOriginal != null && !((object)_configuracionLocalOriginal).Equals(_configuracionLocalVisual));
 		}
 	}
 }

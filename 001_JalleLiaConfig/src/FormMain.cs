@@ -1165,8 +1165,11 @@ namespace JalleLiaConfig {
 				// Edited settings are first written with the second argument false, and then the
 				// user is asked to confirm. On Yes they are written again with true and become the
 				// new original. On No the original settings are written back with false and the
-				// edits are dropped.
+				// edits are dropped. Before firmware 5 the tables are written on their own each time.
 				try {
+					if (_jalleLiaSeleccionado.VersionFirmware.Version.Major<5) {
+						_jalleLiaSeleccionado.GuardarTabla(_configuracionVisual.TablaAnalogicaX,_configuracionVisual.TablaAnalogicaY,false);
+					}
 					if (_jalleLiaSeleccionado.IsRfReceiver) {
 						_jalleLiaSeleccionado.SaveRemoteConfiguration(_configuracionVisual,false, Program.ConfiguracionJalleLia.RfMaxSaveConfigurationRetries);
 					} else {
@@ -1174,6 +1177,9 @@ namespace JalleLiaConfig {
 					}
 					FormConfirmSettings f=new FormConfirmSettings();
 					if (f.ShowDialog(this)==DialogResult.Yes) {
+						if (_jalleLiaSeleccionado.VersionFirmware.Version.Major<5) {
+							_jalleLiaSeleccionado.GuardarTabla(_configuracionVisual.TablaAnalogicaX,_configuracionVisual.TablaAnalogicaY,true);
+						}
 						if (_jalleLiaSeleccionado.IsRfReceiver) {
 							_jalleLiaSeleccionado.SaveRemoteConfiguration(_configuracionVisual,true, Program.ConfiguracionJalleLia.RfMaxSaveConfigurationRetries);
 						} else {
@@ -1185,6 +1191,9 @@ namespace JalleLiaConfig {
 						FormSaving fs=new FormSaving();
 						fs.ShowModal(this,2000);
 					} else {
+						if (_jalleLiaSeleccionado.VersionFirmware.Version.Major<5) {
+							_jalleLiaSeleccionado.GuardarTabla(_configuracionOriginal.TablaAnalogicaX,_configuracionOriginal.TablaAnalogicaY,false);
+						}
 						if (_jalleLiaSeleccionado.IsRfReceiver) {
 							_jalleLiaSeleccionado.SaveRemoteConfiguration(_configuracionOriginal,false, Program.ConfiguracionJalleLia.RfMaxSaveConfigurationRetries);
 						} else {

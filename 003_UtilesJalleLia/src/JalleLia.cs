@@ -382,11 +382,11 @@ namespace Utiles.JalleLia
                 featureReport[0] = nuevaConfiguracion.CodigoUsuario;
                 featureReport[1] = nuevaConfiguracion.PointerSpeed;
                 featureReport[2] = nuevaConfiguracion.IntercambiarEjes;
+                featureReport[3] = (Byte)nuevaConfiguracion.Misc1;
                 if (eeprom)
                 {
-                    nuevaConfiguracion.Misc1 |= Misc1.GrabarROM;
+                    featureReport[3] |= (Byte)Misc1.GrabarROM;
                 }
-                featureReport[3] = (Byte)nuevaConfiguracion.Misc1;
                 featureReport[4] = (Byte)nuevaConfiguracion.AccionEntradaAB;
                 featureReport[5] = (Byte)nuevaConfiguracion.AccionEntradaCD;
                 featureReport[6] = nuevaConfiguracion.TiempoAceptacion;

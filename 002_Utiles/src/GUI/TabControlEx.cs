@@ -7,11 +7,12 @@ namespace Utiles.GUI
 	{
 		/// <summary>
 		/// Al quitar la página que tiene el foco, Mono da el foco al TabControl antes de corregir el
-		/// índice seleccionado, y TabControl.OnEnter leería una página que ya no existe
+		/// índice seleccionado, y TabControl.OnEnter leería una página que ya no existe (con ninguna
+		/// página, o con un índice más allá de las que quedan)
 		/// </summary>
 		protected override void OnEnter(EventArgs e)
 		{
-			if (TabCount > 0)
+			if (SelectedIndex < TabCount)
 				base.OnEnter(e);
 		}
 	}
