@@ -192,6 +192,20 @@ namespace JalleLiaConfig.Tests
         }
 
         [Fact]
+        public void HelpIsTheProgramsOwnFileInItsLanguage()
+        {
+            WithSettings(() =>
+            {
+                StandInDeviceList.Install(StandInKind.Wired);
+                var data = Program.ConfiguracionJalleLia.ActualData;
+                data.LanguageCode = "en";
+                Program.ConfiguracionJalleLia.SaveData(data);
+                using (var form = Open())
+                    Assert.Equal(Path.Combine(Path.GetDirectoryName(typeof(FormMain).Assembly.Location), "JalleLiaConfig_en.chm"), Get<string>(form, "_helpFilename"));
+            });
+        }
+
+        [Fact]
         public void AccelerationModeIsShownByItsName()
         {
             WithSettings(() =>

@@ -12,8 +12,7 @@ namespace JalleLiaConfig.Tests
     public class TranslationTests
     {
         /// <summary>
-        /// xunit runs a shadow copy of the exe, so TranslationManager is pointed at bin/locale, the
-        /// current culture kept.
+        /// TranslationManager is pointed at bin/locale, the current culture kept.
         /// </summary>
         static TranslationTests()
         {

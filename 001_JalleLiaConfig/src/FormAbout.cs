@@ -1,5 +1,6 @@
 using System.Diagnostics;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace JalleLiaConfig
@@ -26,9 +27,11 @@ namespace JalleLiaConfig
 
         void TranslateForm()
         {
-            this.Text = TranslationManager.T("About {0}", Application.ProductName);
+            // The program's own assembly: another exe (the stand-in start) may be the entry one.
+            Assembly program = typeof(FormAbout).Assembly;
+            this.Text = TranslationManager.T("About {0}", program.GetName().Name);
             lProduct.Text = TranslationManager.T("JalleLia configurator");
-            lVersion.Text = TranslationManager.T("Version {0}", Application.ProductVersion);
+            lVersion.Text = TranslationManager.T("Version {0}", program.GetCustomAttribute<AssemblyInformationalVersionAttribute>().InformationalVersion);
             llUrl.Text = JalleLiaConfigConstants.JalleLiaConfigAboutUrlText;
             bOK.Text = TranslationManager.T("&OK");
         }

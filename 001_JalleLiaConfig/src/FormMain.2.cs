@@ -180,10 +180,12 @@ namespace JalleLiaConfig
 		{
 			try
 			{
+				// Beside the program's own assembly and under its name, also when another exe started it.
+				string programPath = System.Reflection.Assembly.GetExecutingAssembly().Location;
 				string filename = string.Format(
 					"{0}{1}_{2}.chm",
-					System.IO.Path.GetDirectoryName(Application.ExecutablePath) + System.IO.Path.DirectorySeparatorChar,
-					System.IO.Path.GetFileNameWithoutExtension(Application.ExecutablePath),
+					System.IO.Path.GetDirectoryName(programPath) + System.IO.Path.DirectorySeparatorChar,
+					System.IO.Path.GetFileNameWithoutExtension(programPath),
 					Program.ConfiguracionJalleLia.LanguageCode);
 
 				if (!System.IO.File.Exists(filename))
@@ -193,8 +195,8 @@ namespace JalleLiaConfig
 					{
 						filename = string.Format(
 							"{0}{1}_{2}.chm",
-							System.IO.Path.GetDirectoryName(Application.ExecutablePath) + System.IO.Path.DirectorySeparatorChar,
-							System.IO.Path.GetFileNameWithoutExtension(Application.ExecutablePath),
+							System.IO.Path.GetDirectoryName(programPath) + System.IO.Path.DirectorySeparatorChar,
+							System.IO.Path.GetFileNameWithoutExtension(programPath),
 							Program.ConfiguracionJalleLia.LanguageCode.Substring(0,index));
 						if (!System.IO.File.Exists(filename))
 						{

@@ -123,8 +123,8 @@ namespace JalleLiaStandIn
 				case 0x21:
 					Array.Copy(Image, 2, Flash, 2, 30);
 					break;
-				case 0x22: case 0x23:
-					Reset(code == 0x23);
+				case 0x22: case 0x23: case 0x24:
+					Reset(code != 0x22);
 					break;
 				case 0x25:
 					_enabled = false;
