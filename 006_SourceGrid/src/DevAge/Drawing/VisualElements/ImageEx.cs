@@ -28,6 +28,7 @@ namespace DevAge.Drawing.VisualElements
             else
                 Value = null;
             Enabled = other.Enabled;
+            KeepAspectRatio = other.KeepAspectRatio;
         }
 
         public bool KeepAspectRatio { get; set; }
