@@ -1,5 +1,6 @@
-// Stand-in for the DevAge library, written from the callers: only what 006_SourceGrid's classes
-// name. The program's jobs never reach it.
+// Stand-in for the DevAge library, written from the callers: only what 006_SourceGrid's classes and
+// the SourceGrid stand-in's views name. The program's grid, whose cells have no visual elements,
+// reaches only GraphicsCache.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -12,6 +13,7 @@ namespace DevAge.ComponentModel
     {
         int Count { get; }
         object GetItemValue(int index, PropertyDescriptor property);
+        PropertyDescriptorCollection GetItemProperties();
     }
 
     public class BoundList<T> : IBoundList
@@ -41,6 +43,11 @@ namespace DevAge.ComponentModel
         public object GetItemValue(int index, PropertyDescriptor property)
         {
             return property.GetValue(this[index]);
+        }
+
+        public PropertyDescriptorCollection GetItemProperties()
+        {
+            return TypeDescriptor.GetProperties(typeof(T));
         }
     }
 }
@@ -117,6 +124,7 @@ namespace DevAge.Drawing.VisualElements
     public interface IVisualElement : ICloneable
     {
         AnchorArea AnchorArea { get; set; }
+        void Draw(GraphicsCache graphics, RectangleF area);
     }
 
     public interface IImage : IVisualElement
@@ -139,6 +147,11 @@ namespace DevAge.Drawing.VisualElements
         public AnchorArea AnchorArea { get; set; }
 
         protected abstract void OnDraw(GraphicsCache graphics, RectangleF area);
+
+        public void Draw(GraphicsCache graphics, RectangleF area)
+        {
+            OnDraw(graphics, area);
+        }
 
         public abstract object Clone();
     }

@@ -1,6 +1,6 @@
 // Stand-in for the SourceGrid library, written from the callers: the cells FormMain puts in its
-// grid, and the models, views, controllers, editor and selection types that it and
-// 006_SourceGrid's classes name.
+// grid, and the models, views (which draw a cell's value and elements), controllers, editor and
+// selection (with its change event) that it and 006_SourceGrid's classes name.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -13,13 +13,14 @@ namespace SourceGrid.Cells
     public interface ICellVirtual
     {
         Models.ModelContainer Model { get; }
+        Views.ViewBase View { get; }
     }
 
     /// <summary>
-    /// A cell of a Grid that holds its own value. Its editor (none when null) takes the text typed
-    /// into it.
+    /// A cell of a Grid that holds its own value, and is its own value model. Its editor (none when
+    /// null) takes the text typed into it.
     /// </summary>
-    public class Cell : Virtual.CellVirtual
+    public class Cell : Virtual.CellVirtual, Models.IValueModel
     {
         private object _value;
         internal Grid Grid;
@@ -28,6 +29,7 @@ namespace SourceGrid.Cells
         public Cell(object value, Type valueType)
         {
             _value = value;
+            Model.AddModel(this);
             if (valueType != null)
                 Editor = new EditorBase(valueType);
         }
@@ -49,6 +51,16 @@ namespace SourceGrid.Cells
         }
 
         public EditorBase Editor { get; set; }
+
+        object Models.IValueModel.GetValue(CellContext cellContext)
+        {
+            return Value;
+        }
+
+        void Models.IValueModel.SetValue(CellContext cellContext, object p_Value)
+        {
+            Value = p_Value;
+        }
 
         public void AddController(ControllerBase controller)
         {
@@ -160,6 +172,8 @@ namespace SourceGrid.Cells.Views
         public ViewBase(ViewBase source)
         {
             ElementsDrawMode = source.ElementsDrawMode;
+            ImageAlignment = source.ImageAlignment;
+            ImageStretch = source.ImageStretch;
         }
 
         public virtual object Clone()
@@ -168,8 +182,8 @@ namespace SourceGrid.Cells.Views
         }
 
         public DevAge.Drawing.ElementsDrawMode ElementsDrawMode { get; set; }
-        public ContentAlignment ImageAlignment { get; } = ContentAlignment.MiddleLeft;
-        public bool ImageStretch { get; }
+        public ContentAlignment ImageAlignment { get; set; } = ContentAlignment.MiddleLeft;
+        public bool ImageStretch { get; set; }
 
         protected virtual IEnumerable<DevAge.Drawing.VisualElements.IVisualElement> GetElements()
         {
@@ -178,6 +192,42 @@ namespace SourceGrid.Cells.Views
 
         protected virtual void PrepareView(CellContext context)
         { }
+
+        /// <summary>
+        /// Reads the value first (a value model may set the image that PrepareView then takes), and
+        /// draws the elements, then the value's text. In Align mode an element that does not
+        /// stretch keeps its size at its anchor's alignment, and the text goes right of it when it
+        /// is on the left; in Covering mode each element covers the cell.
+        /// </summary>
+        internal void Draw(CellContext context, DevAge.Drawing.GraphicsCache graphics, Rectangle area, TextFormatFlags textFormat)
+        {
+            string text = Convert.ToString(context.Value);
+            PrepareView(context);
+            Rectangle textArea = area;
+            foreach (DevAge.Drawing.VisualElements.IVisualElement element in GetElements())
+            {
+                Rectangle place = area;
+                var image = element as DevAge.Drawing.VisualElements.IImage;
+                DevAge.Drawing.AnchorArea anchor = element.AnchorArea;
+                if (ElementsDrawMode == DevAge.Drawing.ElementsDrawMode.Align && anchor != null && !anchor.Stretch && image != null && image.Value != null)
+                {
+                    place = Place(area, image.Value.Size, anchor.Alignment);
+                    if (place.Left == area.Left)
+                        textArea = Rectangle.FromLTRB(place.Right, area.Top, area.Right, area.Bottom);
+                }
+                element.Draw(graphics, place);
+            }
+            TextRenderer.DrawText(graphics.Graphics, text, context.Grid.Font, textArea, context.Grid.ForeColor, textFormat);
+        }
+
+        private static Rectangle Place(Rectangle area, Size size, ContentAlignment alignment)
+        {
+            int w = Math.Min(size.Width, area.Width), h = Math.Min(size.Height, area.Height), a = (int)alignment;
+            // ContentAlignment has a bit for each of left, center, right in the top, middle and bottom rows.
+            int x = (a & 0x111) != 0 ? area.Left : (a & 0x222) != 0 ? area.Left + (area.Width - w) / 2 : area.Right - w;
+            int y = a < 0x10 ? area.Top : a < 0x100 ? area.Top + (area.Height - h) / 2 : area.Bottom - h;
+            return new Rectangle(x, y, w, h);
+        }
     }
 
     public class Button : ViewBase
@@ -245,6 +295,7 @@ namespace SourceGrid.Selection
 {
     /// <summary>
     /// One row (or cell) at a time is selected; EnableMultiSelection and Border are stored only.
+    /// A move is told in two SelectionChanged events: the old range removed, then the new added.
     /// </summary>
     public class SelectionBase
     {
@@ -254,6 +305,21 @@ namespace SourceGrid.Selection
         public Color BackColor { get; } = Color.FromArgb(50, SystemColors.Highlight);
         public Color FocusBackColor { get; set; } = Color.FromArgb(75, SystemColors.Highlight);
         public DevAge.Drawing.RectangleBorder Border { get; set; }
+        public event EventHandler<RangeRegionChangedEventArgs> SelectionChanged;
+
+        internal void Select(Position position)
+        {
+            if (Equals(Active, position))
+                return;
+            if (Active != null)
+            {
+                RangeRegion removed = GetSelectionRegion();
+                Active = null;
+                SelectionChanged?.Invoke(this, new RangeRegionChangedEventArgs(null, removed));
+            }
+            Active = position;
+            SelectionChanged?.Invoke(this, new RangeRegionChangedEventArgs(GetSelectionRegion(), null));
+        }
 
         public RangeRegion GetSelectionRegion()
         {

@@ -1,8 +1,8 @@
-// Stand-in for the SourceGrid library, written from the callers (FormMain's gValoresTabla): a
-// grid of cells drawn by hand, one selected row, and values typed into a cell in place.
+// Stand-in for the SourceGrid library, written from the callers (FormMain's gValoresTabla and
+// 006_SourceGrid's SelectionChanged): a grid of cells that hold their values (GridVirtual draws and
+// selects), and values typed into a cell in place.
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.Windows.Forms;
 using SourceGrid.Cells;
 
@@ -10,11 +10,8 @@ namespace SourceGrid
 {
     public class Grid : GridVirtual
     {
-        private const int ColumnWidth = 50;
-
         private readonly TextBox _editor = new TextBox { Visible = false };
         private Cell _editedCell;
-        private int _columnsCount;
 
         public Grid()
         {
@@ -36,13 +33,12 @@ namespace SourceGrid
 
         public int ColumnsCount
         {
-            get { return _columnsCount; }
+            get { return Columns.Count; }
             set
             {
-                _columnsCount = value;
                 foreach (GridRow row in Rows.List)
                     Array.Resize(ref row.Items, value);
-                Invalidate();
+                ((ColumnInfoCollection)Columns).SetCount(value);
             }
         }
 
@@ -100,77 +96,6 @@ namespace SourceGrid
             Invalidate();
         }
 
-        // Left edge of each column and the right edge of the last; likewise for rows.
-        private int[] ColumnEdges()
-        {
-            return Edges(ColumnsCount, c => ColumnWidth, ClientSize.Width, AutoStretchColumnsToFitWidth);
-        }
-
-        private int[] RowEdges()
-        {
-            return Edges(RowsCount, Rows.GetHeight, ClientSize.Height, AutoStretchRowsToFitHeight);
-        }
-
-        private static int[] Edges(int count, Func<int, int> size, int room, bool stretch)
-        {
-            var edges = new int[count + 1];
-            for (int i = 0; i < count; i++)
-                edges[i + 1] = edges[i] + size(i);
-            // Stretching shares the spare room out evenly.
-            int spare = stretch ? Math.Max(0, room - edges[count]) : 0;
-            for (int i = 1; i <= count; i++)
-                edges[i] += spare * i / count;
-            return edges;
-        }
-
-        private static int IndexAt(int[] edges, int v)
-        {
-            for (int i = 0; i < edges.Length - 1; i++)
-                if (v >= edges[i] && v < edges[i + 1])
-                    return i;
-            return -1;
-        }
-
-        private static Rectangle CellBounds(int[] xs, int[] ys, Position p)
-        {
-            return Rectangle.FromLTRB(xs[p.Column], ys[p.Row], xs[p.Column + 1], ys[p.Row + 1]);
-        }
-
-        protected override void OnPaint(PaintEventArgs e)
-        {
-            base.OnPaint(e);
-            int[] xs = ColumnEdges(), ys = RowEdges();
-            Position? active = Selection.Active;
-            for (int r = 0; r < RowsCount; r++)
-                for (int c = 0; c < ColumnsCount; c++)
-                {
-                    Rectangle rect = CellBounds(xs, ys, new Position(r, c));
-                    Cell cell = this[r, c];
-                    bool header = r < FixedRows || c < FixedColumns || cell is Cells.ColumnHeader;
-                    if (header)
-                        e.Graphics.FillRectangle(SystemBrushes.Control, rect);
-                    else if (active != null && active.Value.Row == r && (SelectionMode == GridSelectionMode.Row || active.Value.Column == c))
-                        using (var brush = new SolidBrush(Focused ? Selection.FocusBackColor : Selection.BackColor))
-                            e.Graphics.FillRectangle(brush, rect);
-                    e.Graphics.DrawRectangle(SystemPens.ControlDark, rect.X - 1, rect.Y - 1, rect.Width, rect.Height);
-                    if (cell != null)
-                        TextRenderer.DrawText(e.Graphics, Convert.ToString(cell.Value), Font, rect, ForeColor,
-                            TextFormatFlags.VerticalCenter | (header ? TextFormatFlags.HorizontalCenter : TextFormatFlags.Left));
-                }
-        }
-
-        protected override void OnMouseDown(MouseEventArgs e)
-        {
-            base.OnMouseDown(e);
-            Focus();
-            int row = IndexAt(RowEdges(), e.Y), col = IndexAt(ColumnEdges(), e.X);
-            if (row >= FixedRows && col >= 0)
-            {
-                Selection.Active = new Position(row, col);
-                Invalidate();
-            }
-        }
-
         // A double click, F2 or typing starts editing the clicked cell; typing replaces its text.
         protected override void OnMouseDoubleClick(MouseEventArgs e)
         {
@@ -207,7 +132,7 @@ namespace SourceGrid
             if (cell == null || cell.Editor == null)
                 return;
             _editedCell = cell;
-            _editor.Bounds = CellBounds(ColumnEdges(), RowEdges(), p);
+            _editor.Bounds = CellBounds(p);
             _editor.Text = text ?? Convert.ToString(cell.Value);
             _editor.Visible = true;
             _editor.Focus();
@@ -250,11 +175,6 @@ namespace SourceGrid
         public override int Count
         {
             get { return List.Count; }
-        }
-
-        public override AutoSizeMode GetAutoSizeMode(int row)
-        {
-            return AutoSizeMode.EnableStretch;
         }
 
         public override int GetHeight(int row)
