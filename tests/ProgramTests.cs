@@ -368,7 +368,13 @@ namespace JalleLiaConfig.Tests
                     Assert.Equal(450, grid[4, 0].Value);
                     grid[2, 3].Value = 3;
                     Assert.Equal(3, Get<JalleLia.Configuracion>(form, "_configuracionVisual").TablaAnalogicaY[1, 1]);
-                    Assert.True(Get<Button>(form, "bApply").Enabled);
+                    var apply = Get<Button>(form, "bApply");
+                    Assert.True(apply.Enabled);
+
+                    // A letter typed into the grid is the grid's, not Apply's mnemonic.
+                    var typed = Message.Create(grid.Handle, 0x0102, (IntPtr)'a', IntPtr.Zero);
+                    Answering(null, () => grid.PreProcessMessage(ref typed));
+                    Assert.True(apply.Enabled);
                 }
             });
         }
