@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using SourceGrid;
-using SourceGrid.Cells.Models;
 using Utiles;
 using Utiles.SourceGrid;
 
@@ -26,22 +25,11 @@ namespace UtilesSourceGridExample
         private readonly FixedRowHeader _rowHeader = new FixedRowHeader();
         private readonly SourceGrid.Cells.Virtual.CellVirtual _product = new SourceGrid.Cells.Virtual.CellVirtual();
 
-        private class ProductModel : IValueModel
-        {
-            public object GetValue(CellContext cellContext)
-            {
-                return ((BaseFixedGrid)cellContext.Grid).GetCellValue(cellContext);
-            }
-
-            public void SetValue(CellContext cellContext, object p_Value)
-            { }
-        }
-
         public TimesTable()
         {
             FixedColumns = 1;
             Columns.SetCount(4);
-            _product.Model.AddModel(new ProductModel());
+            _product.Model.AddModel(FixedRowHeaderModel.Instance);
         }
 
         public override int TotalRows { get { return 4; } }
