@@ -250,6 +250,59 @@ namespace JalleLiaConfig.Tests
         }
 
         [Fact]
+        public void InitializeTabWritesOnlyTheChangesStillPending()
+        {
+            WithSettings(() =>
+            {
+                var unit = StandInDeviceList.Install(StandInKind.Wired)[0];
+                using (var form = Open("_forceShowInit"))
+                {
+                    var apply = Get<Button>(form, "bApply");
+                    var tabs = Get<TabControl>(form, "tabJalleLia");
+                    var model = Get<NumericUpDown>(form, "udJalleLiaModel");
+                    // Edits refused on a page or in the calibration wizard stay out of the
+                    // Initialize tab, whose model change alone enables Apply.
+                    tabs.SelectedTab = Get<TabPage>(form, "tabpSpeed");
+                    Get<TrackBar>(form, "tbPointerSpeed").Value = 0;
+                    Answering(null, apply.PerformClick, DialogResult.No);
+                    model.Value = 5;
+                    Assert.True(apply.Enabled);
+                    model.Value = 4;
+                    tabs.SelectedTab = Get<TabPage>(form, "tabpCalibration");
+                    Answering(null, () =>
+                    {
+                        Get<Button>(form, "bStartCalibration").PerformClick();
+                        Pump(() => Get<Label>(form, "lCalibrationText").Text == "Calibration complete");
+                    }, DialogResult.No);
+                    tabs.SelectedTab = Get<TabPage>(form, "tabpInitializeDevice");
+                    model.Value = 5;
+                    Assert.True(apply.Enabled);
+                    // A serial number set back leaves the model change pending.
+                    var serial = Get<NumericUpDown>(form, "udNewJalleLiaSerialString4");
+                    serial.Value++;
+                    serial.Value--;
+                    Assert.True(apply.Enabled);
+                    Answering(null, apply.PerformClick);
+                    Pump(() => unit.Flash[44] == 5);
+                    Assert.Equal(128, unit.Flash[33]);
+                }
+
+                // A remote RF address alone is saved without a reset, and can be set back.
+                StandInDeviceList.Install(StandInKind.Receiver);
+                using (var form = Open("_forceInitMode"))
+                {
+                    var apply = Get<Button>(form, "bApply");
+                    var address = Get<HexNumericUpDown>(form, "udRemoteRfAddress1");
+                    address.Value = 1;
+                    Answering(null, apply.PerformClick);
+                    Assert.False(apply.Enabled);
+                    address.Value = 0;
+                    Assert.True(apply.Enabled);
+                }
+            });
+        }
+
+        [Fact]
         public void AppliedPageIsReadBackFromTheDevice()
         {
             WithSettings(() =>

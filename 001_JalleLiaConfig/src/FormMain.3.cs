@@ -216,9 +216,8 @@ namespace JalleLiaConfig
             // The serial is built as: chosen prefix + typed part + fixed label + a 6-digit
             // zero-padded number + '-' + a suffix. For example, 42 becomes "000042".
             _configuracionLocalVisual.SerialNumber = dudNewJalleLiaSerialString1.SelectedItem + parteAlfanumerica + lNewJalleLiaSerialString3.Text + ((int)udNewJalleLiaSerialString4.Value).ToString("D6") + '-' + udNewJalleLiaSerialString5.Value;
-            // Apply is enabled only when the serial differs by ordinal comparison, so a change in
-            // case alone still counts.
-            bApply.Enabled = !string.Equals(_configuracionLocalOriginal.SerialNumber, _configuracionLocalVisual.SerialNumber, StringComparison.Ordinal);
+            // Apply follows every pending change, the serial number's bytes among them.
+            VerificarCambios();
         }
 
         protected override void WndProc(ref Message m)

@@ -459,6 +459,8 @@ namespace JalleLiaConfig
 									_jalleLiaSeleccionado.SaveConfiguration(_configuracionVisual, true);
 								
 								_configuracionOriginal = _configuracionVisual.GetCopy();
+								if(_configuracionRemotaOriginal == null)
+									_configuracionLocalOriginal = _configuracionOriginal;
 								
 								FormSaving formSaving = new FormSaving();
 								formSaving.ShowModal(this, 2000);
@@ -487,6 +489,8 @@ namespace JalleLiaConfig
 								}
 								
 								_configuracionVisual = _configuracionOriginal.GetCopy();
+								if(_configuracionRemotaOriginal == null)
+									_configuracionLocalVisual = _configuracionVisual;
 							}
 						}
 						catch(JalleLiaRemoteTimeoutException e)

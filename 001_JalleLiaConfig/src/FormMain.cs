@@ -1146,10 +1146,12 @@ namespace JalleLiaConfig {
 								false
 							);
 							// After a serial number or model change, the reset device reappears
-							// through the HID connect events. Otherwise the list is refreshed
-							// directly.
+							// through the HID connect events. Otherwise what was saved becomes the
+							// original and the list is refreshed directly.
 							if (!cambionumeroserie && !cambiomodelo) {
 								//Change of local Rf parameters: simple update list
+								_configuracionLocalOriginal=_configuracionLocalVisual.GetCopy();
+								if (_configuracionRemotaOriginal==null) {_configuracionOriginal=_configuracionLocalOriginal;}
 								UpdateJalleLiaList(true);
 							}
 							return;
@@ -1186,8 +1188,10 @@ namespace JalleLiaConfig {
 							_jalleLiaSeleccionado.SaveConfiguration(_configuracionVisual,true);
 						}
 						// A copy, so later edits to the visual settings do not alter the saved
-						// original used for change detection.
+						// original used for change detection. Where the pages show the device's
+						// own settings, the Initialize tab's local original is that same copy.
 						_configuracionOriginal=_configuracionVisual.GetCopy();
+						if (_configuracionRemotaOriginal==null) {_configuracionLocalOriginal=_configuracionOriginal;}
 						FormSaving fs=new FormSaving();
 						fs.ShowModal(this,2000);
 					} else {
@@ -1200,8 +1204,9 @@ namespace JalleLiaConfig {
 							_jalleLiaSeleccionado.SaveConfiguration(_configuracionOriginal,false);
 						}
 						// The visual settings are replaced by a copy of the original, so the form
-						// shows what was written back.
+						// shows what was written back; so are the local ones where they are the same.
 						_configuracionVisual=_configuracionOriginal.GetCopy();
+						if (_configuracionRemotaOriginal==null) {_configuracionLocalVisual=_configuracionVisual;}
 					}
 				} catch (JalleLiaRemoteTimeoutException remoteTimeoutEx) {
 					Program.Log.WriteEvent(EventLevel.Error, "Problem saving remote configuration", remoteTimeoutEx.ToString());
