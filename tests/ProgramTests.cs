@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -142,6 +144,87 @@ namespace JalleLiaConfig.Tests
                 loaded.Load();
                 Assert.Equal(3, loaded.RfMaxRetries);
             });
+        }
+
+        [Fact]
+        public void ConfiguredLogLevelAndFileApplyFromTheStart()
+        {
+            WithSettings(() =>
+            {
+                string log = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".log");
+                var data = Program.ConfiguracionJalleLia.ActualData;
+                data.LogLevel = MaximumLogLevel.Debug;
+                data.LogFile = log;
+                Program.ConfiguracionJalleLia.SaveData(data);
+                string text = "";
+                var program = Process.Start(new ProcessStartInfo("mono", "JalleLiaConfig.exe") { WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory, UseShellExecute = false });
+                try
+                {
+                    for (var end = DateTime.Now.AddSeconds(30); !text.Contains(":JalleLiaConfig:6: ") && DateTime.Now < end; Thread.Sleep(100))
+                    {
+                        if (File.Exists(log))
+                            using (var reader = new StreamReader(new FileStream(log, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                                text = reader.ReadToEnd();
+                    }
+                }
+                finally
+                {
+                    program.Kill();
+                    program.WaitForExit();
+                }
+                File.Delete(log);
+                Assert.Contains(":JalleLiaConfig:6: ", text);
+            });
+        }
+
+        [Fact]
+        public void OptionsAreSavedAndAnUnlistedUpdateIntervalKept()
+        {
+            WithSettings(() =>
+            {
+                var data = Program.ConfiguracionJalleLia.ActualData;
+                data.LanguageCode = "en";
+                data.CheckForUpdatesIntervalDays = 3;
+                Program.ConfiguracionJalleLia.SaveData(data);
+                using (var options = new FormOptions())
+                {
+                    options.Show();
+                    Get<NumericUpDown>(options, "udRfMaxRetries").Value = 5;
+                    Get<Button>(options, "bOK").PerformClick();
+                    Assert.Equal(DialogResult.OK, options.DialogResult);
+                }
+                Assert.Equal(5, Program.ConfiguracionJalleLia.RfMaxRetries);
+                Assert.Equal(3, Program.ConfiguracionJalleLia.CheckForUpdatesIntervalDays);
+            });
+        }
+
+        [Fact]
+        public void SelectionListGivesTheDeviceOfTheChosenRow()
+        {
+            StandInDeviceList.Install(StandInKind.Wired);
+            if (Program.Log == null)
+                Program.Log = new DefaultLogSource(new LogManager(), "Tests");
+            Utiles.Hid.HidDevices.EnumerateHidDevices(false, false);
+            var good = new JalleLia(Utiles.Hid.HidDevices.Dispositivos.First());
+            // A device that throws while its name is read is left out of the list.
+            var failing = (JalleLia)FormatterServices.GetUninitializedObject(typeof(JalleLia));
+            var list = Program.CurrentJalleLiaList;
+            var saved = list.ToArray();
+            list.Clear();
+            list.AddRange(new[] { failing, good });
+            try
+            {
+                using (var select = new FormSelectJalleLia())
+                {
+                    select.UpdateJalleLiaList(good);
+                    Assert.Same(good, select.SelectedJalleLia);
+                }
+            }
+            finally
+            {
+                list.Clear();
+                list.AddRange(saved);
+            }
         }
 
         [Fact]

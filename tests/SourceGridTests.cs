@@ -1,5 +1,7 @@
+using System.Drawing;
 using SourceGrid;
 using SourceGrid.Cells;
+using Utiles.SourceGrid;
 using Xunit;
 
 namespace JalleLiaConfig.Tests
@@ -35,6 +37,32 @@ namespace JalleLiaConfig.Tests
             {
                 return 10 + row;
             }
+        }
+
+        public class Order
+        {
+            public string Fruit { get; set; }
+            public byte? State { get; set; }
+        }
+
+        [Fact]
+        public void DataGridCellsWithoutAValueShowNothing()
+        {
+            var images = new System.Windows.Forms.ImageList();
+            images.Images.Add("apple", new Bitmap(4, 4));
+            var grid = new DataGrid();
+            grid.DataSource = new MyUnsortableBoundList<Order>(new[] { new Order { Fruit = "apple", State = 1 }, new Order() }, new[] { 0, 1 });
+            var fruit = new ImageText(images);
+            grid.Columns.Add("Fruit", "Fruit", fruit);
+            grid.Columns.Add("State", "State", new Enumerado(new Utiles.ListaByteCadena { { 1, "Sent" } }));
+            var image = (SourceGrid.Cells.Models.Image)fruit.Model.FindModel(typeof(SourceGrid.Cells.Models.IImage));
+
+            Assert.Equal("apple", new CellContext(grid, new Position(1, 0), fruit).Value);
+            Assert.NotNull(image.ImageValue);
+            Assert.Null(new CellContext(grid, new Position(2, 0), fruit).Value);
+            Assert.Null(image.ImageValue);
+            Assert.Equal("Sent", new CellContext(grid, new Position(1, 1), grid.GetCell(1, 1)).Value);
+            Assert.Null(new CellContext(grid, new Position(2, 1), grid.GetCell(2, 1)).Value);
         }
 
         [Fact]

@@ -35,5 +35,26 @@ namespace JalleLiaConfig.Tests
             Assert.Equal("&Archivo", TranslationManager.T(new CultureInfo("es-MX"), "&File"));
             Assert.Equal("&File", TranslationManager.T(new CultureInfo("fr"), "&File"));
         }
+
+        [Fact]
+        public void DomainTextsComeFromTheDomainsCatalogue()
+        {
+            string bin = Path.GetDirectoryName(new Uri(typeof(TranslationTests).Assembly.CodeBase).LocalPath);
+            string locale = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Directory.CreateDirectory(Path.Combine(locale, "es"));
+            File.Copy(Path.Combine(bin, "locale", "es", "JalleLiaConfig.mo"), Path.Combine(locale, "es", "Otro.mo"));
+            var culture = TranslationManager.CurrentCultureInfo;
+            try
+            {
+                TranslationManager.ChangeLanguage(new CultureInfo("es"), locale, "JalleLiaConfig", true);
+                Assert.Equal("&Archivo", TranslationManager.TD("Otro", "&File"));
+                Assert.Equal("&File", TranslationManager.TD("Ninguno", "&File"));
+            }
+            finally
+            {
+                TranslationManager.ChangeLanguage(culture, Path.Combine(bin, "locale"), "JalleLiaConfig", true);
+                Directory.Delete(locale, true);
+            }
+        }
     }
 }

@@ -4,6 +4,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Utiles.Log;
@@ -77,13 +78,43 @@ namespace JalleLiaConfig.Tests
             });
         }
 
-        [Fact]
-        public void DownloadedInstallerIsSavedAndStarted()
+        /// <summary>
+        /// Serves body once on a free loopback port as an HTTP/1.0 answer without a length, ended
+        /// by closing the connection, and returns its address.
+        /// </summary>
+        static string ServeWithoutLength(byte[] body)
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            new Thread(() =>
+            {
+                using (var client = listener.AcceptTcpClient())
+                using (var stream = client.GetStream())
+                {
+                    var reader = new StreamReader(stream);
+                    while (reader.ReadLine() != "")
+                    {
+                    }
+                    var head = Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\nConnection: close\r\n\r\n");
+                    stream.Write(head, 0, head.Length);
+                    stream.Write(body, 0, body.Length);
+                }
+                listener.Stop();
+            }) { IsBackground = true }.Start();
+            return "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/setup.exe";
+        }
+
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void DownloadedInstallerIsSavedAndStarted(bool withLength)
         {
             string marker = Path.Combine(Path.GetTempPath(), "StandInInstaller.ran");
             File.Delete(marker);
+            byte[] installer = File.ReadAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "StandInInstaller.exe"));
             WithServer("999.0", "version.php", baseUrl =>
             {
+                string link = withLength ? baseUrl + "setup.exe" : ServeWithoutLength(installer);
                 // FormMain is made here so that WinForms starts on the test thread. The download runs
                 // on its own thread under Application.Run, as in the program, so the Application.Exit()
                 // that follows the start ends only that loop.
@@ -93,7 +124,7 @@ namespace JalleLiaConfig.Tests
                     {
                         using (var main = new Form())
                         {
-                            main.Shown += delegate { Call(form, "DownloadUpdatedInstallerAndRun", baseUrl + "setup.exe"); };
+                            main.Shown += delegate { Call(form, "DownloadUpdatedInstallerAndRun", link); };
                             Application.Run(main);
                         }
                     });
@@ -103,7 +134,7 @@ namespace JalleLiaConfig.Tests
                     Assert.True(thread.Join(20000));
                 }
             });
-            Assert.Equal(File.ReadAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "StandInInstaller.exe")), File.ReadAllBytes(Path.Combine(Path.GetTempPath(), "setup.exe")));
+            Assert.Equal(installer, File.ReadAllBytes(Path.Combine(Path.GetTempPath(), "setup.exe")));
             for (int i = 0; i < 100 && !File.Exists(marker); i++)
                 Thread.Sleep(100);
             Assert.True(File.Exists(marker));

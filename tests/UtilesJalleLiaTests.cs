@@ -29,6 +29,14 @@ namespace JalleLiaConfig.Tests
             Assert.Equal(new byte[] { 0xFF, 0xDE, 0xAD, 0xBE, 0xEF, 0xFF }, new ArraySegment<byte>(regions[0].Data, 0x0F, 6));
             Assert.Equal(new byte[] { 0xFF, 0x12, 0x34, 0xFF }, new ArraySegment<byte>(regions[1].Data, 0, 4));
             Assert.Throws<Exception>(() => Load(":04001000DEADBEEFB5", ":00000001FF"));
+
+            // Two bytes for each address: a region of 0x10 addresses holds 0x20 bytes.
+            var twoBytes = new MicrochipDeviceMemoryMap(DeviceFamily.PIC24, 2, 56, new[] { new MemoryRegionDescriptor(MemoryRegionType.ProgramMemory, 0x0000, 0x10) });
+            string path = Path.GetTempFileName();
+            File.WriteAllLines(path, new[] { ":04001800DEADBEEFAC", ":00000001FF" });
+            regions = LoadHexFile(path, twoBytes);
+            File.Delete(path);
+            Assert.Equal(new byte[] { 0xDE, 0xAD, 0xBE, 0xEF, 0xFF }, new ArraySegment<byte>(regions[0].Data, 0x18, 5));
         }
 
         [Fact]

@@ -78,6 +78,10 @@ namespace JalleLiaConfig
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                _timer.Dispose();
+            }
             base.Dispose(disposing);
         }
 

@@ -46,7 +46,10 @@ namespace JalleLiaConfig
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
             base.OnFormClosing(e);
-            // Closing only hides the window, keeping this instance and its log for reopening.
+            // Closing by the user only hides the window, keeping this instance and its log for
+            // reopening; an application exit or a shutdown closes it.
+            if (e.CloseReason != CloseReason.UserClosing)
+                return;
             e.Cancel = true;
             this.Hide();
         }

@@ -309,7 +309,12 @@ namespace JalleLiaConfig
 			SynchronizationContext.SetSynchronizationContext(null);
 			webRequest.BeginGetResponse(CheckForUpdatesGetResponse, result);
 			SynchronizationContext.SetSynchronizationContext(uiContext);
-			System.Threading.WaitHandle.WaitAny(new System.Threading.WaitHandle[] { result.ResultWaitHandle });
+			// A server that never answers is given up after the request's own timeout.
+			if (System.Threading.WaitHandle.WaitAny(new System.Threading.WaitHandle[] { result.ResultWaitHandle }, webRequest.Timeout) == System.Threading.WaitHandle.WaitTimeout)
+			{
+				webRequest.Abort();
+				result.Error = new TimeoutException("No answer from " + checkPageUri);
+			}
 
 			return result;
 		}
@@ -429,21 +434,41 @@ namespace JalleLiaConfig
 				delegate(object sender, EventArgs e)
 				{
 					System.Net.HttpWebResponse httpWebResponse = (System.Net.HttpWebResponse)webRequest.GetResponse();
-					if (httpWebResponse.StatusCode != System.Net.HttpStatusCode.OK)
+					try
 					{
-						throw new Exception("Invalid status code, statusCode=" + httpWebResponse.StatusCode);
-					}
-					long responseLength = httpWebResponse.ContentLength;
-					System.IO.Stream responseStream = httpWebResponse.GetResponseStream();
-					byte[] readBuffer = new byte[1024];
-					while (newFile.Position < responseLength)
-					{
-						int readLength = responseStream.Read(readBuffer, 0, readBuffer.Length);
-						if (readLength > 0)
+						if (httpWebResponse.StatusCode != System.Net.HttpStatusCode.OK)
 						{
-							newFile.Write(readBuffer, 0, readLength);
+							throw new Exception("Invalid status code, statusCode=" + httpWebResponse.StatusCode);
 						}
-						mSplash.CambiarTexto(TranslationManager.T("Download progress: {0}%", (((double)newFile.Position / responseLength) * 100).ToString("F0")));
+						// -1 when the server sends no length: then the installer is whatever
+						// arrives until the connection ends.
+						long responseLength = httpWebResponse.ContentLength;
+						System.IO.Stream responseStream = httpWebResponse.GetResponseStream();
+						byte[] readBuffer = new byte[1024];
+						while (responseLength < 0 || newFile.Position < responseLength)
+						{
+							int readLength = responseStream.Read(readBuffer, 0, readBuffer.Length);
+							if (readLength > 0)
+							{
+								newFile.Write(readBuffer, 0, readLength);
+							}
+							else if (responseLength < 0 && newFile.Position > 0)
+							{
+								break;
+							}
+							else
+							{
+								throw new Exception("Download ended early, received=" + newFile.Position + ", length=" + responseLength);
+							}
+							if (responseLength > 0)
+							{
+								mSplash.CambiarTexto(TranslationManager.T("Download progress: {0}%", (((double)newFile.Position / responseLength) * 100).ToString("F0")));
+							}
+						}
+					}
+					finally
+					{
+						httpWebResponse.Close();
 					}
 				},
 				delegate (object sender, EventArgs e)
@@ -479,8 +504,9 @@ namespace JalleLiaConfig
 					System.Diagnostics.Process.Start(downloadTarget);
 					Application.Exit();
 				}
-				catch (Exception)
+				catch (Exception ex)
 				{
+					MessageBox.Show(this, TranslationManager.T("There was a problem starting the installer: {0}", ex.Message), TranslationManager.T("Problem"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				}
 			}
 		}

@@ -105,6 +105,8 @@ namespace JalleLiaConfig
             int version = _jalleLiaSeleccionado.SerialNumber[14];
             bool terminar = false;
             string dirImagenes = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "Images");
+            // The loop below replaces the image, so the previous one is released after it.
+            Image imagenAnterior = pbRotateImage.Image;
             while (!terminar)
             {
                 // The int is cast back to char so the file name gets the character itself; without
@@ -160,6 +162,8 @@ namespace JalleLiaConfig
                 // A version character outside 0-9, A-Z and a-z gets one attempt and no fallback.
                 break;
             }
+            if (imagenAnterior != null)
+                imagenAnterior.Dispose();
         }
 
         private void SetLimitStatus()

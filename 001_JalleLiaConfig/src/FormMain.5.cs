@@ -202,8 +202,8 @@ namespace JalleLiaConfig
 					
 					// Tried only when X did not qualify. A right push seen on Y means the stick is
 					// turned, so horizontal becomes Y and vertical becomes X. The horizontal
-					// distance limit is used here too.
-					if((HasChanged==false) && (countY==_calibrationValuesY.Capacity) && ((maxY - minY) <= Program.ConfiguracionJalleLia.CalibrationMaxDispersionVertical))
+					// dispersion and distance limits are used here too.
+					if((HasChanged==false) && (countY==_calibrationValuesY.Capacity) && ((maxY - minY) <= Program.ConfiguracionJalleLia.CalibrationMaxDispersionHorizontal))
 					{
 						valorDerecha = (maxY + minY) / 2;
 						

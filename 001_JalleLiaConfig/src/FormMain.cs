@@ -954,9 +954,9 @@ namespace JalleLiaConfig {
 					MemoryStream ms=new MemoryStream();
 					StreamWriter sw=new StreamWriter(ms,Encoding.UTF8);
 					JalleLiaConfigurationFile.Save(sw, _configuracionVisual, false, false);
-					FileStream fileStream=File.Create(saveFile.FileName);
-					ms.WriteTo(fileStream);
-					fileStream.Close();
+					using (FileStream fileStream=File.Create(saveFile.FileName)) {
+						ms.WriteTo(fileStream);
+					}
 				} catch (Exception ex) {
 					MessageBox.Show(this, ex.Message, TranslationManager.T("Warning"), MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
 				}

@@ -143,7 +143,9 @@ namespace JalleLiaConfig {
 				}
 				ConfiguracionJalleLiaConfig.InternalData iddest = Program.ConfiguracionJalleLia.ActualData;
 				iddest.LanguageCode = ((MyKeyValuePair<string>) cbApplicationLanguage.SelectedItem).Value;
-				iddest.CheckForUpdatesIntervalDays = ((MyKeyValuePair<int>) cbCheckForUpdates.SelectedItem).Value;
+				// With no interval selected, the stored one is kept.
+				if (cbCheckForUpdates.SelectedItem != null)
+					iddest.CheckForUpdatesIntervalDays = ((MyKeyValuePair<int>) cbCheckForUpdates.SelectedItem).Value;
 				iddest.RfMaxRetries = (int) udRfMaxRetries.Value;
 				iddest.RfMaxSaveConfigurationRetries = (int) udRfSaveConfigurationMaxRetries.Value;
 				iddest.RfMaxStatusRetries = (int) udRfMaxStatusRetries.Value;

@@ -87,8 +87,10 @@ namespace JalleLiaConfig
                 catch (Exception ex)
                 {
                     // A failing device is logged and skipped; the rest of the list is still
-                    // filled.
+                    // filled. It leaves the device array too, so rows and devices keep the same
+                    // indices.
                     Program.Log.WriteTextLine(MessageLogLevel.Information, "Exception updating JalleLia element: " + ex);
+                    _jalleliaList = _jalleliaList.Where(j => (object)j != (object)jallelia).ToArray();
                 }
             }
             // When nothing matched selectJallelia, or it was null, the first entry is selected.

@@ -55,7 +55,6 @@ namespace JalleLiaConfig
                 // Called once directly for the same reason: it applies the log file already in the
                 // loaded settings.
                 ConfiguracionGui_FicheroLogCambiado();
-                Log.CurrentMaximumLogLevel = MaximumLogLevel.Info;
                 // Both calls must run before the first window is created.
                 // SetCompatibleTextRenderingDefault throws if a window already exists.
                 Application.EnableVisualStyles();

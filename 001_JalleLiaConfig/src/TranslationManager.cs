@@ -163,9 +163,9 @@ namespace JalleLiaConfig
             {
                 // Parent lookup uses the text before the first '-': "es-MX" tries "es", and
                 // "zh-Hant-TW" tries "zh". A name without '-', or one starting with it, gets no
-                // parent lookup.
+                // parent lookup, nor does any name without searchFallback.
                 var locationSeparatorIndex = languageName.IndexOf('-');
-                if (locationSeparatorIndex > 0)
+                if (searchFallback && locationSeparatorIndex > 0)
                 {
                     var runtimeGenericLanguageName = languageName.Substring(0, locationSeparatorIndex);
                     moFile = Path.Combine(Path.Combine(_baseDirectory, runtimeGenericLanguageName), _defaultDomain + ".mo");
@@ -285,7 +285,12 @@ namespace JalleLiaConfig
         /// <param name="original">Cadena original</param>
         public static string TD(string domain, string original)
         {
-            return T(_currentCultureInfo, original);
+            string translated;
+            var moFile = Path.Combine(Path.Combine(_baseDirectory, _currentCultureInfo.Name), domain + ".mo");
+            if (File.Exists(moFile) && GetDomain(domain).TryGetValue(original, out translated))
+                return translated;
+            // Without the domain's catalogue, the original text is returned untranslated.
+            return original;
         }
 
         /// <summary>

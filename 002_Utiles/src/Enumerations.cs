@@ -43,12 +43,12 @@ namespace Utiles
         ExplorerBarSpecialGroupExpand=11,
         ExplorerBarSpecialGroupHeader=12,
         /// <summary>
-        /// These three share 0 with every other border, so switching on ControlPart cannot tell
-        /// them apart from each other or from any border.
+        /// GlobalBorder shares 0 with every other border; the two line parts are the theme API's
+        /// parts 2 and 3.
         /// </summary>
         GlobalBorder=0,
-        GlobalLineHorizontal=0,
-        GlobalLineVetical=0,
+        GlobalLineHorizontal=2,
+        GlobalLineVetical=3,
         HeaderBorder=0,
         HeaderItem=1,
         HeaderItemLeft=2,
@@ -522,7 +522,7 @@ namespace Utiles
         public System.IntPtr dbch_handle;
         public System.IntPtr dbch_hdevnotify;
         public System.Guid dbch_eventguid;
-        public long dbch_nameoffset;
+        public int dbch_nameoffset;
         public byte dbch_data;
         public byte dbch_data1;
     }

@@ -43,9 +43,8 @@ namespace Utiles.JalleLia
 			if (response.Data[7] == 0x00)
 				return null;
 
-			// Byte 6 holds the string length and the reading starts at offset 6, so the result
-			// begins with the length byte and leaves out the last character.
-			string version = System.Text.Encoding.ASCII.GetString(response.Data, 6, response.Data[6]);
+			// Byte 6 holds the string length and the characters follow from byte 7.
+			string version = System.Text.Encoding.ASCII.GetString(response.Data, 7, response.Data[6]);
 
 			return version;
 		}

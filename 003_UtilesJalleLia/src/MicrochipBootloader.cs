@@ -86,13 +86,14 @@ namespace Utiles.JalleLia
 
 			/// <summary>
 			/// Each region starts filled with 0xFF, so addresses the hex file does not cover read
-			/// as erased and are skipped when programming.
+			/// as erased and are skipped when programming. A region holds BytesPerAddress bytes
+			/// for each of its addresses.
 			/// </summary>
 			public MicrochipMemoryRegion[] CreateEmptyMemoryRegions()
 			{
 				MicrochipMemoryRegion[] memoryData = new MicrochipMemoryRegion[this.MemoryRegionDescriptors.Length];
 				for (int i = 0; i < this.MemoryRegionDescriptors.Length; i++)
-					memoryData[i] = new MicrochipMemoryRegion(this.MemoryRegionDescriptors[i]);
+					memoryData[i] = new MicrochipMemoryRegion(this.MemoryRegionDescriptors[i], this.BytesPerAddress);
 				return memoryData;
 			}
 		}
@@ -102,10 +103,10 @@ namespace Utiles.JalleLia
 			public readonly MemoryRegionDescriptor MemoryRegionDescriptor;
 			public readonly byte[] Data;
 
-			public MicrochipMemoryRegion(MemoryRegionDescriptor memoryRegionDescriptor)
+			public MicrochipMemoryRegion(MemoryRegionDescriptor memoryRegionDescriptor, int bytesPerAddress = 1)
 			{
 				this.MemoryRegionDescriptor = memoryRegionDescriptor;
-				this.Data = new byte[memoryRegionDescriptor.Length];
+				this.Data = new byte[memoryRegionDescriptor.Length * bytesPerAddress];
 				for (int i = 0; i < this.Data.Length; i++)
 					this.Data[i] = 0xFF;
 			}
@@ -306,10 +307,10 @@ namespace Utiles.JalleLia
 										{
 											byte memoryByte = byte.Parse(data.Substring(k*2,2), NumberStyles.HexNumber, CultureInfo.InvariantCulture);
 											// The offset is in bytes from the scaled region start;
-											// a record that runs past the region's Length throws
+											// a record that runs past the region's end throws
 											// rather than spilling into the next region.
 											UInt32 memoryOffset = (UInt32)(hexRecordAddress - (microchipDeviceMemoryMap.MemoryRegionDescriptors[i].Address * memoryQuantization)) + (UInt32)k;
-											if (memoryOffset >= microchipDeviceMemoryMap.MemoryRegionDescriptors[i].Length)
+											if (memoryOffset >= memoryData[i].Data.Length)
 												throw new Exception("Error ");
 
 											memoryData[i].Data[memoryOffset] = memoryByte;

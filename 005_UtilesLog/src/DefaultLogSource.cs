@@ -88,9 +88,8 @@ namespace Utiles.Log
 
         public void WriteEvent(EventLevel t, string description, string text, bool notify)
         {
-            // The notify flag is not passed on, so the manager receives the overload without it.
             if (IsLogLevelEnabled((MessageLogLevel)t))
-                _logmanager.LogEvent(t, _identificador, description, text, DateTime.UtcNow);
+                _logmanager.LogEvent(t, _identificador, description, text, DateTime.UtcNow, notify);
         }
 
         #endregion ILogSource Members

@@ -75,9 +75,10 @@ namespace Utiles.Log
                         if (_maxFiles > 1)
                         {
                             // Matches path plus one character, so only single-digit suffixes
-                            // qualify. This is why MaxLogFiles is limited to 9.
+                            // qualify. This is why MaxLogFiles is limited to 9. A bare file name
+                            // is looked for in the current folder.
                             List<String> ficheros = new List<String>(
-                                Directory.GetFiles(Path.GetDirectoryName(_filePath),
+                                Directory.GetFiles(Path.GetDirectoryName(Path.GetFullPath(_filePath)),
                                                        Path.GetFileName(_filePath) + ".?"));
 
                             // Eliminar la copia de seguridad

@@ -187,6 +187,7 @@ namespace Utiles.Data
 				// follow the new value only where their relation's update rule cascades.
 				if (cols.Length == 1 && cols[0].AutoIncrement)
 					e.Row[cols[0]] = command2.ExecuteScalar();
+				command2.Dispose();
 			}
 			
 		}
@@ -233,12 +234,14 @@ namespace Utiles.Data
 					// Borrado de datos
 					sqldel.CommandText = "DELETE FROM " + ds.Tables[t].TableName;
 					sqldel.ExecuteNonQuery();
-					// Compactamos la base de datos tras el borrado
-					sqldel.CommandText = "VACUUM";
-					sqldel.ExecuteNonQuery();
 				}
 				trans.Commit();
+				trans = null;
 				ds.Clear();
+				// Compactamos la base de datos tras el borrado, fuera de la transacción, donde
+				// VACUUM no puede ejecutarse
+				sqldel.CommandText = "VACUUM";
+				sqldel.ExecuteNonQuery();
 			}
 			catch (Exception e)
 			{

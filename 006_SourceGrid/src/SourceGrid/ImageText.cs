@@ -37,12 +37,13 @@ namespace SourceGrid
                 return null;
 
             var value = dataGrid.DataSource.GetItemValue(index, desc);
+            // Since the image model is shared by every cell of this kind, the image is set on each
+            // read, just before the cell is drawn; an empty cell clears it.
+            _im.ImageValue = null;
             if (value == null || System.DBNull.Value == value)
                 return null;
             var val = value.ToString();
-            // The value text is the image key in the list; an unknown key gives no image. Since
-            // the image model is shared by every cell of this kind, the image is set on each read,
-            // just before the cell is drawn.
+            // The value text is the image key in the list; an unknown key gives no image.
             _im.ImageValue = _imageList.Images[val];
             return val;
         }

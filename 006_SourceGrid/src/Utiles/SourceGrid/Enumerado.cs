@@ -31,9 +31,7 @@ namespace Utiles.SourceGrid
                 return null;
 
             var value = dataGrid.DataSource.GetItemValue(index, desc);
-            // Unlike the decimal cell, plain null is not checked here, so unboxing null to byte
-            // throws; the value must be a boxed byte.
-            if (System.DBNull.Value == value)
+            if (value == null || System.DBNull.Value == value)
                 return null;
             string cad;
             if (lista.TryGetValue((byte)value, out cad))
